@@ -1,0 +1,201 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Drives one tap-to-collect round: each collected item scores 100, and reaching six items writes
+/// the best score and shows the win panel.
+/// </summary>
+public class Game33Logic : MonoBehaviour {
+	
+	public Image[] task;
+	public Transform[] particlePosition;
+	public Image taskLabel;
+	public Image movesBack;
+
+    public Text livesText;
+    public Text movesText;
+    public Text scoreText;
+
+    int finishedItems = 0;
+    int score;
+
+    public GameObject panelFinished;
+    public GameObject txtFinish;
+    public GameObject btnOk;
+    public GameObject panelWin;
+
+    private int scoreGrow = 100;
+	public int[] tempArr = new int[101];
+	
+	/// <summary>
+	/// Resets the shared score and reloads the move counter, because moves is static and would
+	/// otherwise carry over from the previous round.
+	/// </summary>
+	void Start () {
+        LevelManager.Score = 0;
+
+        panelWin.SetActive(false);
+        
+
+        livesText.text = "x" + Vars.currLives.ToString();
+
+		moves = startMoves;
+        moveBack.speed = 0.0f;
+	}
+
+	/// <summary>
+	/// Items below finishedItems are drawn as dimmed silhouettes; the rest stay fully opaque. With
+	/// two items found, task[0] and task[1] are dimmed.
+	/// </summary>
+	void Update () {
+        for (int i=0;i<task.Length;i++)
+        {
+            if(i >= finishedItems)
+            {
+                task[i].color = new Color(1f, 1f, 1f, 1f);
+            }
+            else
+            {
+                task[i].color = new Color(0f, 0f, 0f, 0.4f);
+            }
+        }
+
+        movesText.text = moves.ToString();
+        livesText.text = Vars.currLives.ToString();
+        scoreText.text = score.ToString();
+
+    }
+
+	void finishGame()
+	{
+		print ("WIN GAME");
+		
+		PlayerPrefs.SetInt ("MyLevel"+PlayerPrefs.GetInt("cPlayer").ToString(), Vars.finishedLevel + 1);
+		PlayerPrefs.Save();
+
+		Vars.finishedChapter = Vars.finishedChapter + 1;
+		PlayerPrefs.SetInt("FinishedChapter",Vars.finishedChapter);
+
+		Application.LoadLevel("game");
+	}
+
+    /// <summary>
+    /// Moves and startMoves are static, so every instance and scene reload shares them.
+    /// </summary>
+    public Animator moveBack;
+    public static int moves = 10;
+
+    public static int startMoves = 10;
+    /// <summary>
+    /// A tap that misses an item costs one move. When moves reaches zero, a life is lost and the OK
+    /// button is switched to the lose path.
+    /// </summary>
+    public void backClick()
+    {
+        moveBack.speed = 1f;
+        moveBack.Play(0, -1, 0.0f);
+
+        moves--;
+
+        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject);
+
+        if (moves == 0)
+        {
+            Vars.currLives--;
+
+            panelFinished.SetActive(true);
+            if (Vars.currLives <= 0)
+            {
+                // The panel text is chosen through the object's name, not its text.
+                txtFinish.name = "txtGameOver";
+            }
+            else
+            {
+                // The move count is refilled only when lives remain. At game over it stays at zero
+                // until Start runs again.
+                moves = startMoves;
+                txtFinish.name = "txtFinish";
+            }
+
+            btnOk.GetComponent<FinishedBtn22Ok>().win = false;
+
+        }
+    }
+
+    /// <summary>
+    /// The argument is a world position where the collect effect spawns. No bounds are checked, so
+    /// the caller must not report the same item twice.
+    /// </summary>
+    public void itemClick(Vector3 no)
+    {
+        print("Vars.currLives: " + Vars.currLives + " fItems: " + finishedItems);
+
+        score += scoreGrow;
+        LevelManager.Score = score;
+
+        GameObject temkkk = Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity) as GameObject;
+
+        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_done") as GameObject);
+
+        finishedItems++;
+
+
+        // This triggers when the sixth item is collected (finishedItems becomes 6).
+        if (finishedItems > 5)
+        {
+            refData();
+
+            Vars.extraLife = true;
+            Vars.blockDrag = true;
+
+            panelWin.SetActive(true);
+        }
+    }
+
+    private void reloadLevel()
+    {
+    }
+
+    /// <summary>
+    /// Keeps the higher of the stored and current score for this level, then saves the whole array.
+    /// </summary>
+    void refData()
+    {
+        print("ref data");
+
+        GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
+
+        switch (Vars.noPlayers)
+        {
+            // Reading is keyed on noPlayers but writing is keyed on currentPlayer. With any other
+            // value, tempArr keeps its own 101-slot array.
+            case 1: tempArr = Vars.playerScores_1; break;
+            case 2: tempArr = Vars.playerScores_2; break;
+            case 3: tempArr = Vars.playerScores_3; break;
+            case 4: tempArr = Vars.playerScores_4; break;
+            case 5: tempArr = Vars.playerScores_5; break;
+            default:
+                break;
+        }
+
+        // finishedLevel must stay below the array length, or this index throws.
+        if (tempArr[Vars.finishedLevel] < LevelManager.Score)
+        {
+            tempArr[Vars.finishedLevel] = LevelManager.Score;
+        }
+
+        switch (Vars.currentPlayer)
+        {
+            case 1: Vars.playerScores_1 = tempArr; break;
+            case 2: Vars.playerScores_2 = tempArr; break;
+            case 3: Vars.playerScores_3 = tempArr; break;
+            case 4: Vars.playerScores_4 = tempArr; break;
+            case 5: Vars.playerScores_5 = tempArr; break;
+            default:
+                break;
+        }
+
+        Vars.tempScoreArr = tempArr;
+        PlayerPrefsX.SetIntArray("playerScores_" + Vars.noPlayers.ToString(), Vars.tempScoreArr);
+    }
+}

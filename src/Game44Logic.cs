@@ -1,0 +1,183 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Same flow as Game33Logic, but items come in pairs and nine pairs finish the round.
+/// </summary>
+public class Game44Logic : MonoBehaviour {
+	
+	public Transform[] particlePosition;
+	public Image taskLabel;
+	public Image movesBack;
+
+    public Text livesText;
+    public Text movesText;
+    public Text scoreText;
+    public Text taskText;
+
+    int finishedItems = 0;
+    int score;
+
+    public GameObject panelFinished;
+    public GameObject txtFinish;
+    public GameObject btnOk;
+    public GameObject panelWin;
+
+    private int scoreGrow = 100;
+	public int[] tempArr = new int[101];
+	
+	/// <summary>
+	/// Resets the shared score and the static move counter for this round.
+	/// </summary>
+	void Start () {
+        LevelManager.Score = 0;
+
+        panelWin.SetActive(false);
+        
+
+        livesText.text = "x" + Vars.currLives.ToString();
+
+		moves = startMoves;
+        moveBack.speed = 0.0f;
+	}
+
+	void Update () {
+
+        movesText.text = moves.ToString();
+        livesText.text = Vars.currLives.ToString();
+        scoreText.text = score.ToString();
+
+        // Shows the remaining pairs, for example 9 − 3 = 6, followed by the localized task text.
+        taskText.text = (9 - finishedItems).ToString() + " " + Vars.read_lok("GameTask_4");
+    }
+
+	void finishGame()
+	{
+		print ("WIN GAME");
+		
+		PlayerPrefs.SetInt ("MyLevel"+PlayerPrefs.GetInt("cPlayer").ToString(), Vars.finishedLevel + 1);
+		PlayerPrefs.Save();
+
+		Vars.finishedChapter = Vars.finishedChapter + 1;
+		PlayerPrefs.SetInt("FinishedChapter",Vars.finishedChapter);
+
+		Application.LoadLevel("game");
+	}
+
+    /// <summary>
+    /// Moves and startMoves are static and shared across reloads.
+    /// </summary>
+    public Animator moveBack;
+    public static int moves = 10;
+
+    public static int startMoves = 10;
+    /// <summary>
+    /// A missed tap costs a move. At zero a life is lost and the OK button takes the lose path.
+    /// </summary>
+    public void backClick()
+    {
+        moveBack.speed = 1f;
+        moveBack.Play(0, -1, 0.0f);
+
+        moves--;
+
+        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject);
+
+        if (moves == 0)
+        {
+            Vars.currLives--;
+
+            panelFinished.SetActive(true);
+            if (Vars.currLives <= 0)
+            {
+                // The panel text is chosen through the object's name.
+                txtFinish.name = "txtGameOver";
+            }
+            else
+            {
+                // The move count is refilled only if lives remain.
+                moves = startMoves;
+                txtFinish.name = "txtFinish";
+            }
+
+            btnOk.GetComponent<FinishedBtn22Ok>().win = false;
+
+        }
+    }
+
+    /// <summary>
+    /// Takes the positions of both objects of a pair and spawns an effect at each.
+    /// </summary>
+    public void itemClick(Vector3 no, Vector3 no1)
+    {
+        print("Vars.currLives: " + Vars.currLives + " fItems: " + finishedItems);
+
+        score += scoreGrow;
+        LevelManager.Score = score;
+
+        GameObject temkkk = Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity) as GameObject;
+        GameObject temkkk1 = Instantiate(Resources.Load("GraphicFx/game22fx"), no1, Quaternion.identity) as GameObject;
+
+        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_done") as GameObject);
+
+        finishedItems++;
+
+
+        // This triggers when the ninth pair is collected.
+        if (finishedItems > 8)
+        {
+            refData();
+
+            Vars.extraLife = true;
+            Vars.blockDrag = true;
+
+            panelWin.SetActive(true);
+        }
+    }
+
+    private void reloadLevel()
+    {
+    }
+
+    /// <summary>
+    /// Keeps the best score for the level and saves the array, as in Game33Logic.
+    /// </summary>
+    void refData()
+    {
+        print("ref data");
+
+        GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
+
+        switch (Vars.noPlayers)
+        {
+            // Reading is keyed on noPlayers and writing on currentPlayer.
+            case 1: tempArr = Vars.playerScores_1; break;
+            case 2: tempArr = Vars.playerScores_2; break;
+            case 3: tempArr = Vars.playerScores_3; break;
+            case 4: tempArr = Vars.playerScores_4; break;
+            case 5: tempArr = Vars.playerScores_5; break;
+            default:
+                break;
+        }
+
+        // finishedLevel must be a valid index into the score array.
+        if (tempArr[Vars.finishedLevel] < LevelManager.Score)
+        {
+            tempArr[Vars.finishedLevel] = LevelManager.Score;
+        }
+
+        switch (Vars.currentPlayer)
+        {
+            case 1: Vars.playerScores_1 = tempArr; break;
+            case 2: Vars.playerScores_2 = tempArr; break;
+            case 3: Vars.playerScores_3 = tempArr; break;
+            case 4: Vars.playerScores_4 = tempArr; break;
+            case 5: Vars.playerScores_5 = tempArr; break;
+            default:
+                break;
+        }
+
+        Vars.tempScoreArr = tempArr;
+        PlayerPrefsX.SetIntArray("playerScores_" + Vars.noPlayers.ToString(), Vars.tempScoreArr);
+    }
+}

@@ -1,0 +1,62 @@
+using Assets.Plugins.SmartLevelsMap.Scripts;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// Opens the play menu for a level picked on the map.
+/// </summary>
+public class LoadCustomLevel2 : MonoBehaviour
+{
+	private GameObject levelsParent;
+
+	public int number = 8;
+
+	public List<Button> AllButtons = new List<Button>();
+
+	private void Start()
+	{
+		new LevelReachedEventArgs(number);
+		LevelsMap.LevelSelected += LoadCustomLevelEvent;
+	}
+
+	public void LoadCustomLevelEvent(object sender, LevelReachedEventArgs args)
+	{
+		// The chosen level goes to prefs under "OpenLevel" and to InitScript.openLevel.
+		PlayerPrefs.SetInt("OpenLevel", args.Number);
+		PlayerPrefs.Save();
+		LevelManager.THIS.LoadLevel();
+		InitScript.openLevel = args.Number;
+		// Needs a CanvasGlobal object with a MenuPlay child, else this throws
+		// NullReferenceException.
+		Transform transform = GameObject.Find("CanvasGlobal").transform.Find("MenuPlay");
+		transform.gameObject.SetActive(true);
+	}
+
+	public void SetLevelNumber(int number)
+	{
+	}
+
+	/// <summary>
+	/// Sends a submit to the button at index number. FillList must have run first so that index
+	/// exists.
+	/// </summary>
+	public void TryInvokeToSetLevel()
+	{
+		PointerEventData eventData = new PointerEventData(EventSystem.current);
+		print(AllButtons[number].gameObject.name);
+		ExecuteEvents.Execute(AllButtons[number].gameObject, eventData, ExecuteEvents.submitHandler);
+	}
+
+	public void FillList()
+	{
+		levelsParent = GameObject.Find("Levels");
+		Button[] componentsInChildren = levelsParent.GetComponentsInChildren<Button>();
+		foreach (Button item in componentsInChildren)
+		{
+			AllButtons.Add(item);
+		}
+		print("This manny buttons: " + AllButtons.Capacity);
+	}
+}

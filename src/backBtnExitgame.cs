@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class backBtnExitgame : MonoBehaviour
+{
+	public GameObject panelExit;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void backBtn()
+	{
+		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		// Pauses the game until a dialog button sets timeScale back to 1.
+		Time.timeScale = 0f;
+		panelExit.SetActive(true);
+	}
+}

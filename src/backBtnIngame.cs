@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class backBtnIngame : MonoBehaviour
+{
+	public GameObject panelExit;
+
+	public GameObject gameField;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void backBtn()
+	{
+		// Ignored unless the game field is shown, so the dialog opens only during play.
+		if (gameField.activeSelf)
+		{
+			UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+			Time.timeScale = 0f;
+			panelExit.SetActive(true);
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class btnExitList : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void clickMe()
+	{
+		// Hides the parent panel, not this button. timeScale is left as it is.
+		base.transform.parent.gameObject.SetActive(false);
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class btnOptions : MonoBehaviour
+{
+	public GameObject panelOptions;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void showPanel()
+	{
+		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		panelOptions.SetActive(true);
+		// Pauses until panelOptionsBackBtn sets timeScale back to 1.
+		Time.timeScale = 0f;
+	}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class btnOptionsIngameMiniGame : MonoBehaviour
+{
+	public GameObject panelOptions;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void showPanel()
+	{
+		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		// Needs a FlareLayer on the camera tagged MainCamera, else this throws.
+		Camera.main.GetComponent<FlareLayer>().enabled = false;
+		panelOptions.SetActive(true);
+		Time.timeScale = 0f;
+	}
+}

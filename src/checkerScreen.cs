@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class checkerScreen : MonoBehaviour
+{
+	/// <summary>
+	/// True means the toggle is synced from prefs on the next frame.
+	/// </summary>
+	private bool turnedOff = true;
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+		if (turnedOff)
+		{
+			turnedOff = false;
+			// Setting isOn raises onValueChanged when the value differs from the current one.
+			GetComponent<Toggle>().isOn = PlayerPrefsX.GetBool("fullscreen");
+		}
+	}
+
+	public void checkerChanged()
+	{
+		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		bool isOn = GetComponent<Toggle>().isOn;
+		if (isOn)
+		{
+			Screen.fullScreen = true;
+			PlayerPrefsX.SetBool("fullscreen", value: true);
+			print("Save Fullscreen");
+		}
+		else
+		{
+			Screen.fullScreen = false;
+			PlayerPrefsX.SetBool("fullscreen", value: false);
+			print("Save Fullscreen");
+		}
+		// Reads prefs again next frame so the toggle matches the saved value.
+		turnedOff = true;
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class loadSettings : MonoBehaviour
+{
+	private void Start()
+	{
+		// A missing fullscreen key marks the first run. All three settings then default to on.
+		if (!PlayerPrefs.HasKey("fullscreen"))
+		{
+			Screen.fullScreen = true;
+			PlayerPrefsX.SetBool("fullscreen", value: true);
+			Vars.fxsound = true;
+			PlayerPrefsX.SetBool("fxsound", value: true);
+			Vars.musicOn = true;
+			PlayerPrefsX.SetBool("music", value: true);
+		}
+		else
+		{
+			Screen.fullScreen = PlayerPrefsX.GetBool("fullscreen");
+			Vars.fxsound = PlayerPrefsX.GetBool("fxsound");
+			Vars.musicOn = PlayerPrefsX.GetBool("music");
+		}
+	}
+
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class panelHelpExitBtn : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	public void clickMe()
+	{
+		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		// timeScale is global; set it back to 1 before hiding the panel.
+		Time.timeScale = 1f;
+		base.transform.parent.gameObject.SetActive(false);
+	}
+}
