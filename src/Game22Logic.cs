@@ -158,7 +158,7 @@ public class Game22Logic : MonoBehaviour
     {
         GameObject temp = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject) as GameObject;
         // получаем из двумерного массива тот что нам нужен
-        switch (Vars.noPlayers)
+        switch (Vars.currentPlayer)
         {
             case 1:
                 tempArr = Vars.playerScores_1;
@@ -208,7 +208,7 @@ public class Game22Logic : MonoBehaviour
         Vars.tempScoreArr = tempArr;
         // делаем  запись в префы
 
-        PlayerPrefsX.SetIntArray("playerScores_" + Vars.noPlayers.ToString(), Vars.tempScoreArr);
+        PlayerPrefsX.SetIntArray("playerScores_" + Vars.currentPlayer.ToString(), Vars.tempScoreArr);
 
         for (int i = 0; i < 5; i++)
         {

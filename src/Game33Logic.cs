@@ -165,10 +165,9 @@ public class Game33Logic : MonoBehaviour {
 
         GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
 
-        switch (Vars.noPlayers)
+        switch (Vars.currentPlayer)
         {
-            // Reading is keyed on noPlayers but writing is keyed on currentPlayer. With any other
-            // value, tempArr keeps its own 101-slot array.
+            // With any other value, tempArr keeps its own 101-slot array.
             case 1: tempArr = Vars.playerScores_1; break;
             case 2: tempArr = Vars.playerScores_2; break;
             case 3: tempArr = Vars.playerScores_3; break;
@@ -196,6 +195,6 @@ public class Game33Logic : MonoBehaviour {
         }
 
         Vars.tempScoreArr = tempArr;
-        PlayerPrefsX.SetIntArray("playerScores_" + Vars.noPlayers.ToString(), Vars.tempScoreArr);
+        PlayerPrefsX.SetIntArray("playerScores_" + Vars.currentPlayer.ToString(), Vars.tempScoreArr);
     }
 }

@@ -188,9 +188,8 @@ public class Game55Logic : MonoBehaviour {
 
         GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
 
-        switch (Vars.noPlayers)
+        switch (Vars.currentPlayer)
         {
-            // Reading is keyed on noPlayers and writing on currentPlayer.
             case 1: tempArr = Vars.playerScores_1; break;
             case 2: tempArr = Vars.playerScores_2; break;
             case 3: tempArr = Vars.playerScores_3; break;
@@ -218,6 +217,6 @@ public class Game55Logic : MonoBehaviour {
         }
 
         Vars.tempScoreArr = tempArr;
-        PlayerPrefsX.SetIntArray("playerScores_" + Vars.noPlayers.ToString(), Vars.tempScoreArr);
+        PlayerPrefsX.SetIntArray("playerScores_" + Vars.currentPlayer.ToString(), Vars.tempScoreArr);
     }
 }

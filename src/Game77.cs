@@ -181,7 +181,7 @@ public class Game77 : MonoBehaviour {
     private void refData() {
         print("ref data");
         GameObject particle = (GameObject)Instantiate(Resources.Load("Sounds/fx_levelComplete")) as GameObject;
-        switch (Vars.noPlayers)
+        switch (Vars.currentPlayer)
         {
             case 1:
                 tempArr = Vars.playerScores_1;
@@ -222,8 +222,8 @@ public class Game77 : MonoBehaviour {
                     break;
             }
         Vars.tempScoreArr = tempArr;
-        // Stored under a key built from Vars.noPlayers, e.g. "playerScores_2".
-        PlayerPrefsX.SetIntArray("playerScores_"+Vars.noPlayers.ToString(),Vars.tempScoreArr);
+        // Stored under a key built from Vars.currentPlayer, e.g. "playerScores_2".
+        PlayerPrefsX.SetIntArray("playerScores_"+Vars.currentPlayer.ToString(),Vars.tempScoreArr);
         for (int i = 0; i < 5; i++) {
         }
     }

@@ -36,6 +36,7 @@ public class LoadCustomLevel2 : MonoBehaviour
 
 	public void SetLevelNumber(int number)
 	{
+		this.number = number;
 	}
 
 	/// <summary>

@@ -241,7 +241,7 @@ public class Vars : MonoBehaviour{
 			// Application.dataPath.
 			string NewPlayerScoreString = "<?xml version='1.0' encoding='UTF-8'?>"+"\n"+ "<Main>";
 			for(int i = 0;i<starsScore.Length;i++){
-				NewPlayerScoreString += "\n" + starsScore[i].x + "," + starsScore[i].y + "," + starsScore[i].z;
+				NewPlayerScoreString += (i > 0 ? "\n" : "") + starsScore[i].x + "," + starsScore[i].y + "," + starsScore[i].z;
 			}
 			NewPlayerScoreString += "</Main>";
 			string file = Application.dataPath+"/"+"levelStarsScore"+".xml";
