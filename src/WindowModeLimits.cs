@@ -43,8 +43,8 @@ public class WindowModeLimits : MonoBehaviour {
 					if(yS < 768 - offsety)
 						yS = 768 - offsety;
 						
-						xS = yS * ar;
 						yS = UnityEngine.Screen.height;
+						xS = yS * ar;
 					Screen.SetResolution((int)xS, (int)yS, false);
 
 			}
