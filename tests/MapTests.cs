@@ -1,0 +1,334 @@
+using System.Linq;
+using Assets.Plugins.SmartLevelsMap.Scripts;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The level map, scene "game": jobs 14 to 17.</summary>
+public class MapTests : World
+{
+	static GameObject MainCamera(params System.Type[] components)
+	{
+		var camera = Obj("Main Camera", null, components.Prepend(typeof(Camera)).ToArray());
+		camera.tag = "MainCamera";
+		return camera;
+	}
+
+	[Fact]
+	public void LevelMapOpensThePlayMenuOfTheCurrentLevel()
+	{
+		Players("Mila");
+		PlayerPrefs.SetInt("MyLevel1", 3);
+		Vars.finishedLevel = 3;
+		GameObject menuPlay = null, levels = null;
+		Engine.RegisterScene("game", () =>
+		{
+			MainCamera(typeof(LevelManager));
+			Add<Vars>("Vars");
+			var mask = Mask();
+			mask.menuPlay = menuPlay = Obj("MenuPlay", Obj("CanvasGlobal"));
+			menuPlay.SetActive(false);
+			levels = Obj("Levels", null, typeof(GameAwake));
+			for (int n = 1; n <= 12; n++)
+			{
+				var level = Obj("Level" + n, levels, typeof(Button), typeof(MapLevel));
+				level.GetComponent<MapLevel>().Number = n;
+				Obj("Number", Obj("Image", level), typeof(Text), typeof(MapLevelNumber));
+			}
+			var map = Obj("Map", null, typeof(LevelNumber), typeof(LoadCustomLevel2), typeof(CustomLoadLevel));
+			var number = map.GetComponent<LevelNumber>();
+			number.levelsMap = levels;
+			number.LevelCanvas = Obj("LevelCanvas");
+			number.LevelCanvas.SetActive(false);
+			var timed = map.AddComponent<EnableTimed>();
+			timed.canvasMask = mask.gameObject;
+			timed.timer = 1f;
+		});
+		Application.LoadLevel("game");
+		Engine.Step();
+		Engine.Run(0.75f);
+		Assert.Equal(0, InitScript.openLevel);
+
+		Engine.Run(0.2f);
+		// The submit goes to the map button at the index LevelNumber sent.
+		Assert.Equal(4, PlayerPrefs.GetInt("OpenLevel"));
+		Assert.Equal(4, InitScript.openLevel);
+		Assert.Equal(LimitType.Moves, LevelManager.THIS.limitType);
+		Assert.True(menuPlay.activeSelf);
+		Assert.Equal(1, LevelsMap.CurrentLevel);
+		Assert.Equal(4, MapLevel.currLevel);
+		Assert.Equal("5", levels.transform.Find("Level5/Image/Number").GetComponent<Text>().text);
+	}
+
+	[Fact]
+	public void PlayMenuShowsTheOpenLevelsScoreLimitAndLifeShop()
+	{
+		var manager = Add<LevelManager>("LevelManager");
+		PlayerPrefs.SetInt("OpenLevel", 4);
+		PlayerPrefs.SetInt("Score4", 1234);
+		var menu = Obj("MenuPlay");
+		menu.SetActive(false);
+		var score = Add<Text>("Score", Obj("Slot", Obj("Leadboard", menu, typeof(Offlineleadboard))));
+		var moves = Scripted<MovesLabel>("MovesLabel", menu, typeof(Image));
+		var shop = Obj("LifeShop", menu, typeof(LifeShop));
+		var buy = Obj("BuyLife", Obj("Image", shop));
+		var price = Add<Text>("Price", buy);
+		var open = Add<OpenLevelN>("OpenLevelN");
+		var info = Add<Text>("InfoLevel", null, typeof(infoTextScript));
+		var infoTop = Add<infoTextScript1>("InfoTop", null, typeof(Text));
+		infoTop.topObj = new GameObject("Top", typeof(RectTransform));
+		infoTop.topObj.transform.position = new Vector3(0f, 5f, 0f);
+		Engine.Step();
+
+		menu.SetActive(true);
+		Assert.Equal("1234", score.text);
+		Assert.Same(moves.sprites[0], moves.GetComponent<Image>().sprite);
+		Assert.Equal("12", price.text);
+		Assert.False(buy.activeSelf);
+		menu.SetActive(false);
+		manager.limitType = LimitType.Time;
+		manager.enableInApps = true;
+		buy.SetActive(true);
+		menu.SetActive(true);
+		Assert.Same(moves.sprites[1], moves.GetComponent<Image>().sprite);
+		Assert.True(buy.activeSelf);
+
+		Engine.Run(1.9f);
+		Assert.Equal(0, open.lvlReached);
+		Engine.Run(0.2f);
+		Assert.Equal(4, open.lvlReached);
+		Assert.Equal("1", info.text);
+		Assert.Equal("ytop: 5", infoTop.GetComponent<Text>().text);
+	}
+
+	[Fact]
+	public void TutorialPopUpOpensOnceForItsLevelAndGoContinuesTheMask()
+	{
+		MainCamera();
+		var music = Add<AudioSource>("Music", null, typeof(MusicBase));
+		music.clip = new AudioClip { length = 60f };
+		music.playOnAwake = false;
+		var mask = Mask();
+		var tutorial = Scripted<levelImage>("PanelTutorial");
+		tutorial.imgNumber = Enumerable.Repeat(-1, 27).ToArray();
+		tutorial.imgNumber[3] = 1;
+		tutorial.imgNumber[4] = 0;
+		tutorial.myImg.AddComponent<Image>();
+		tutorial.myBtn.transform.parent = tutorial.transform;
+		tutorial.myBtn.AddComponent<Button>().interactable = false;
+		var go = tutorial.myBtn.AddComponent<tutorialGoBtn>();
+		go.CanvasMask = mask.gameObject;
+		go.panelTutorial = tutorial.gameObject;
+		Vars.finishedLevel = 3;
+		Engine.Step();
+		Assert.True(tutorial.myImg.activeSelf && tutorial.panelHTut.activeSelf);
+		Assert.Same(tutorial.pictures[1], tutorial.myImg.GetComponent<Image>().sprite);
+		mask.contMask();
+		Engine.Run(0.1f);
+		Assert.Equal(0f, mask.ImageTop.GetComponent<Animator>().speed);
+
+		Engine.Run(1.3f);
+		Assert.False(go.GetComponent<Button>().interactable);
+		Engine.Run(0.2f);
+		Assert.True(go.GetComponent<Button>().interactable);
+		go.goBtn();
+		Assert.False(tutorial.myImg.activeSelf);
+		Assert.False(mskControlFirstTime.stopOnMid);
+		Assert.Equal(1f, mask.ImageTop.GetComponent<Animator>().speed);
+		Assert.True(music.isPlaying);
+
+		Engine.Run(5.1f);
+		Assert.False(tutorial.myImg.activeSelf);
+		Vars.finishedLevel = 4;
+		Engine.Step();
+		Assert.Same(tutorial.pictures[0], tutorial.myImg.GetComponent<Image>().sprite);
+	}
+
+	[Fact]
+	public void FirstRunIntroShowsItsSecondVideoThenStartsPlay()
+	{
+		var intro = Obj("PanelFirstIntro", null, typeof(Animator));
+		intro.SetActive(false);
+		var button = Scripted<firstIntroBtn>("ButtonFirstVideo", intro);
+		button.playBtn.AddComponent<GUIEvents>();
+		button.firstVideo_2.SetActive(false);
+		var end = Add<firstIntroMaskEnd>("ImageTop");
+		end.panelFirstIntro = intro;
+		Engine.Step();
+
+		Vars.finishedLevel = 2;
+		end.firstIntroNew();
+		Assert.False(intro.activeSelf);
+		Vars.finishedLevel = 1;
+		end.firstIntroNew();
+		Assert.True(intro.activeSelf);
+		button.clickMe();
+		Assert.True(button.firstVideo_2.activeSelf);
+		Assert.False(intro.GetComponent<Animator>().enabled);
+		Engine.Run(11.9f);
+		Assert.Equal("", Application.loadedLevelName);
+		Engine.Run(0.2f);
+		Assert.Equal("game", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TutorialPagesClampRewardShowsItsSpriteAndTheIntroStartsTheMusic()
+	{
+		var pages = Scripted<Tutorial>("Tutorial");
+		pages.Back();
+		Assert.Same(pages.sprites[0], pages.image.sprite);
+		for (int i = 0; i < 10; i++) pages.Next();
+		Assert.Same(pages.sprites[8], pages.image.sprite);
+		var reward = Scripted<Reward>("Reward");
+		reward.SetIconSprite(2);
+		Assert.Same(reward.sprites[2], reward.icon.sprite);
+
+		MainCamera();
+		var music = Add<AudioSource>("Music", null, typeof(MusicBase));
+		music.clip = new AudioClip { length = 60f };
+		music.playOnAwake = false;
+		var top = Add<imageTop>("ImageTop");
+		top.currlevel = new[] { -1, -1, 0 };
+		Engine.Step();
+		top.finishAnima();
+		Assert.False(music.isPlaying);
+		Vars.finishedLevel = 2;
+		top.finishAnima();
+		Assert.True(music.isPlaying);
+	}
+
+	[Fact]
+	public void FinishScreenKeepsTheBestScoreShowsStarsAndContinuesOrReplays()
+	{
+		Players("Mila");
+		Vars.playerScores_1[7] = 450;
+		PlayerPrefsX.SetIntArray("playerScores_1", Vars.playerScores_1);
+		PlayerPrefs.SetInt("MyLevel1", 7);
+		ResetStatics();
+		finishScreenRefreshData finish = null;
+		Text best = null, current = null;
+		stars rating = null;
+		int loads = 0;
+		Engine.RegisterScene("game", () =>
+		{
+			loads++;
+			MainCamera(typeof(LevelManager));
+			Add<Vars>("Vars");
+			finish = Add<finishScreenRefreshData>("PanelFinish");
+			var texts = Obj("Texts", finish.gameObject);
+			best = Add<Text>("BestScore", texts, typeof(bestScore));
+			current = Add<Text>("CurrentScore", texts, typeof(currentScore));
+			rating = Scripted<stars>("Stars", texts, typeof(Image));
+			Obj("ButtonContinue", Obj("Buttons", finish.gameObject), typeof(btnContinue), typeof(btnReplayLevel));
+		});
+		Application.LoadLevel("game");
+		Engine.Step();
+		Engine.Step();
+
+		LevelManager.Score = 520;
+		finish.refreshData = true;
+		Engine.Step();
+		Assert.Equal(520, PlayerPrefsX.GetIntArray("playerScores_1")[7]);
+		Assert.Equal(7, Vars.reachedLevel);
+		Assert.Equal(("520", "520"), (best.text, current.text));
+		Assert.Same(rating.sprajt[2], rating.GetComponent<Image>().sprite);
+
+		LevelManager.Score = 100;
+		finish.refreshData = true;
+		Engine.Step();
+		Assert.Equal(520, PlayerPrefsX.GetIntArray("playerScores_1")[7]);
+		Assert.Equal(("520", "100"), (best.text, current.text));
+		Assert.Same(rating.sprajt[0], rating.GetComponent<Image>().sprite);
+		Vars.finishedLevel = 3;
+		Vars.currMovesLeft = 5;
+		Engine.Step();
+		Assert.Same(rating.sprajt[3], rating.GetComponent<Image>().sprite);
+
+		finish.GetComponentsInChildren<btnContinue>()[0].clickMe();
+		Engine.Step();
+		Assert.Equal(2, loads);
+		finish.GetComponentsInChildren<btnReplayLevel>()[0].clickMe();
+		Engine.Step();
+		Assert.Equal(3, loads);
+		Assert.True(Vars.restarLevel);
+	}
+
+	[Fact]
+	public void GameFieldAnimationResumesPlayAndTargetHolderOutlivesTheScene()
+	{
+		var manager = Add<LevelManager>("LevelManager");
+		var field = Add<GameFieldAnim>("GameField");
+		Add<TargetHolder>("TargetHolder");
+		Engine.Step();
+		field.SendMessage("EndAnimGamField");
+		Assert.Equal(GameState.Playing, manager.gameStatus);
+		Application.LoadLevel("game");
+		Engine.Step();
+		Assert.NotNull(GameObject.Find("TargetHolder"));
+		Assert.Null(GameObject.Find("GameField"));
+	}
+
+	[Fact]
+	public void FailedLevelCostsALifeAndNoneLeftSendsBackToTheChapterStart()
+	{
+		Players("Mila");
+		Vars.finishedLevel = 25;
+		Vars.currLives = 1;
+		levelFailedOK ok = null;
+		Text text = null, lives = null;
+		int loads = 0;
+		Engine.RegisterScene("game", () =>
+		{
+			loads++;
+			Add<localization>("Localization");
+			text = Add<Text>("TextFinish", null, typeof(levelFailedText));
+			ok = Add<levelFailedOK>("ButtonOk");
+			ok.finishText = text.gameObject;
+			lives = Add<Text>("TextLives", null, typeof(txtLives));
+		});
+		Application.LoadLevel("game");
+		Engine.Step();
+		Engine.Step();
+		Assert.Equal(("Level Failed", "1"), (text.text, lives.text));
+		ok.clickMe();
+		Engine.Step();
+		Assert.Equal(2, loads);
+
+		Vars.currLives = 0;
+		Engine.Step();
+		Engine.Step();
+		Assert.Equal("Game Over", text.text);
+		ok.clickMe();
+		Engine.Step();
+		Assert.Equal(5, Vars.currLives);
+		Assert.Equal(22, PlayerPrefs.GetInt("MyLevel1"));
+		Assert.Equal("main", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void WonMiniGameShowsTheExtraLifePanelOnceAndItAddsALife()
+	{
+		mskControlFirstTime mask = null;
+		panelExtraLifebTN button = null;
+		Engine.RegisterScene("game", () =>
+		{
+			mask = Mask();
+			button = Scripted<panelExtraLifebTN>("ButtonExtraLife", Obj("Image", mask.panelExtraLife));
+		});
+		Vars.extraLife = true;
+		Vars.currLives = 3;
+		Application.LoadLevel("game");
+		Engine.Step();
+		Engine.Step();
+		Assert.True(mask.panelExtraLife.activeSelf);
+		Assert.False(Vars.extraLife);
+
+		button.clickMe();
+		Assert.False(mask.panelExtraLife.activeSelf);
+		Engine.Run(0.4f);
+		Assert.Equal(3, Vars.currLives);
+		Engine.Run(0.2f);
+		Assert.Equal(4, Vars.currLives);
+		Assert.NotNull(GameObject.Find("extraLifefx(Clone)"));
+	}
+}
