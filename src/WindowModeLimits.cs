@@ -39,11 +39,11 @@ public class WindowModeLimits : MonoBehaviour {
 						Screen.SetResolution((int)xS, (int)yS, false);
 
 			}else if(yS != UnityEngine.Screen.height){
+					yS = UnityEngine.Screen.height;
 					// A height change drives the width. The floor is 768 - 144 = 624.
 					if(yS < 768 - offsety)
 						yS = 768 - offsety;
 						
-						yS = UnityEngine.Screen.height;
 						xS = yS * ar;
 					Screen.SetResolution((int)xS, (int)yS, false);
 

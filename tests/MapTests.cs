@@ -244,10 +244,10 @@ public class MapTests : World
 		Engine.Step();
 		Assert.Same(rating.sprajt[3], rating.GetComponent<Image>().sprite);
 
-		finish.GetComponentsInChildren<btnContinue>()[0].clickMe();
+		finish.gameObject.GetComponentsInChildren<btnContinue>()[0].clickMe();
 		Engine.Step();
 		Assert.Equal(2, loads);
-		finish.GetComponentsInChildren<btnReplayLevel>()[0].clickMe();
+		finish.gameObject.GetComponentsInChildren<btnReplayLevel>()[0].clickMe();
 		Engine.Step();
 		Assert.Equal(3, loads);
 		Assert.True(Vars.restarLevel);
@@ -260,7 +260,7 @@ public class MapTests : World
 		var field = Add<GameFieldAnim>("GameField");
 		Add<TargetHolder>("TargetHolder");
 		Engine.Step();
-		field.SendMessage("EndAnimGamField");
+		field.gameObject.SendMessage("EndAnimGamField");
 		Assert.Equal(GameState.Playing, manager.gameStatus);
 		Application.LoadLevel("game");
 		Engine.Step();

@@ -415,6 +415,9 @@ public class MenuTests : World
 		Screen.height = 900;
 		Engine.Step();
 		Assert.Equal(1600, Screen.width);
+		Screen.height = 500;
+		Engine.Step();
+		Assert.Equal((1109, 624), (Screen.width, Screen.height));
 
 		PlayerPrefsX.SetBool("fullscreen", true);
 		Engine.Step();

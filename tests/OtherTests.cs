@@ -120,7 +120,7 @@ public class OtherTests : World
 		var paused = Scripted<AppPaused>("AppPaused");
 		paused.btn.SetActive(false);
 		Engine.Step();
-		paused.SendMessage("OnApplicationPause", true);
+		paused.gameObject.SendMessage("OnApplicationPause", true);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(paused.btn.activeSelf && paused.img.activeSelf);
 		paused.UnPause();
