@@ -7,11 +7,14 @@ using Xunit;
 /// <summary>The level map, scene "game": jobs 14 to 17.</summary>
 public class MapTests : World
 {
-	static GameObject MainCamera(params System.Type[] components)
+	/// <summary>The menu music under the main camera; it waits for a script to play it.</summary>
+	static AudioSource Music()
 	{
-		var camera = Obj("Main Camera", null, components.Prepend(typeof(Camera)).ToArray());
-		camera.tag = "MainCamera";
-		return camera;
+		MainCamera();
+		var music = Add<AudioSource>("Music", null, typeof(MusicBase));
+		music.clip = new AudioClip { length = 60f };
+		music.playOnAwake = false;
+		return music;
 	}
 
 	[Fact]
@@ -104,10 +107,7 @@ public class MapTests : World
 	[Fact]
 	public void TutorialPopUpOpensOnceForItsLevelAndGoContinuesTheMask()
 	{
-		MainCamera();
-		var music = Add<AudioSource>("Music", null, typeof(MusicBase));
-		music.clip = new AudioClip { length = 60f };
-		music.playOnAwake = false;
+		var music = Music();
 		var mask = Mask();
 		var tutorial = Scripted<levelImage>("PanelTutorial");
 		tutorial.imgNumber = Enumerable.Repeat(-1, 27).ToArray();
@@ -183,10 +183,7 @@ public class MapTests : World
 		reward.SetIconSprite(2);
 		Assert.Same(reward.sprites[2], reward.icon.sprite);
 
-		MainCamera();
-		var music = Add<AudioSource>("Music", null, typeof(MusicBase));
-		music.clip = new AudioClip { length = 60f };
-		music.playOnAwake = false;
+		var music = Music();
 		var top = Add<imageTop>("ImageTop");
 		top.currlevel = new[] { -1, -1, 0 };
 		Engine.Step();

@@ -329,8 +329,7 @@ public class MenuTests : World
 	[Fact]
 	public void OptionsOpenAndPauseOnlyWhereTheyMayAndBackResumes()
 	{
-		var camera = Obj("Main Camera", null, typeof(Camera), typeof(FlareLayer));
-		camera.tag = "MainCamera";
+		var camera = MainCamera(typeof(FlareLayer));
 		var options = Obj("PanelOptions");
 		var back = Add<panelOptionsBackBtn>("ButtonBack", options);
 		var ingame = Scripted<btnOptionsIngame>("ButtonOptionsIngame");
@@ -388,8 +387,7 @@ public class MenuTests : World
 		GameObject camera = null;
 		Engine.RegisterScene("main", () =>
 		{
-			camera = Obj("Main Camera", null, typeof(Camera));
-			camera.tag = "MainCamera";
+			camera = MainCamera();
 			Add<MusicBase>("Music", null, typeof(AudioSource)).music = new[] { new AudioClip { length = 9f } };
 		});
 		Application.LoadLevel("main");

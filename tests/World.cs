@@ -68,6 +68,13 @@ public abstract class World
 		return script;
 	}
 
+	protected static GameObject MainCamera(params Type[] components)
+	{
+		var camera = Obj("Main Camera", null, components.Prepend(typeof(Camera)).ToArray());
+		camera.tag = "MainCamera";
+		return camera;
+	}
+
 	/// <summary>The scene's CanvasMask: the mask script with its two animated halves.</summary>
 	protected static mskControlFirstTime Mask()
 	{
