@@ -40,14 +40,14 @@ public class LoadCustomLevel2 : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Sends a submit to the button at index number. FillList must have run first so that index
-	/// exists.
+	/// Sends a submit to the button of level number, at index number - 1 (the list starts with
+	/// level 1). FillList must have run first so that index exists.
 	/// </summary>
 	public void TryInvokeToSetLevel()
 	{
 		PointerEventData eventData = new PointerEventData(EventSystem.current);
-		print(AllButtons[number].gameObject.name);
-		ExecuteEvents.Execute(AllButtons[number].gameObject, eventData, ExecuteEvents.submitHandler);
+		print(AllButtons[number - 1].gameObject.name);
+		ExecuteEvents.Execute(AllButtons[number - 1].gameObject, eventData, ExecuteEvents.submitHandler);
 	}
 
 	public void FillList()

@@ -17,12 +17,15 @@ public class MapTests : World
 		return music;
 	}
 
-	[Fact]
-	public void LevelMapOpensThePlayMenuOfTheCurrentLevel()
+	[Theory]
+	[InlineData(1)]
+	[InlineData(14)]
+	[InlineData(77)]
+	public void LevelMapOpensThePlayMenuOfTheCurrentLevel(int current)
 	{
 		Players("Mila");
-		PlayerPrefs.SetInt("MyLevel1", 3);
-		Vars.finishedLevel = 3;
+		PlayerPrefs.SetInt("MyLevel1", current);
+		Vars.finishedLevel = current;
 		GameObject menuPlay = null, levels = null;
 		Engine.RegisterScene("game", () =>
 		{
@@ -32,7 +35,7 @@ public class MapTests : World
 			mask.menuPlay = menuPlay = Obj("MenuPlay", Obj("CanvasGlobal"));
 			menuPlay.SetActive(false);
 			levels = Obj("Levels", null, typeof(GameAwake));
-			for (int n = 1; n <= 12; n++)
+			for (int n = 1; n <= 77; n++)
 			{
 				var level = Obj("Level" + n, levels, typeof(Button), typeof(MapLevel));
 				level.GetComponent<MapLevel>().Number = n;
@@ -53,13 +56,13 @@ public class MapTests : World
 		Assert.Equal(0, InitScript.openLevel);
 
 		Engine.Run(0.2f);
-		// The submit goes to the map button at the index LevelNumber sent.
-		Assert.Equal(4, PlayerPrefs.GetInt("OpenLevel"));
-		Assert.Equal(4, InitScript.openLevel);
+		// The submit goes to the map button of the level LevelNumber sent.
+		Assert.Equal(current, PlayerPrefs.GetInt("OpenLevel"));
+		Assert.Equal(current, InitScript.openLevel);
 		Assert.Equal(LimitType.Moves, LevelManager.THIS.limitType);
 		Assert.True(menuPlay.activeSelf);
 		Assert.Equal(1, LevelsMap.CurrentLevel);
-		Assert.Equal(4, MapLevel.currLevel);
+		Assert.Equal(current + 1, MapLevel.currLevel);
 		Assert.Equal("5", levels.transform.Find("Level5/Image/Number").GetComponent<Text>().text);
 	}
 
