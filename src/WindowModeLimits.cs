@@ -31,11 +31,12 @@ public class WindowModeLimits : MonoBehaviour {
 		if(!PlayerPrefsX.GetBool("fullscreen")){
 			// A width change drives the height. For example, 1280 / 1.777 gives 720.
 			if(xS != UnityEngine.Screen.width){
+						xS = UnityEngine.Screen.width;			
 				if(xS < 1024)
 					xS = 1024;
 
-						xS = UnityEngine.Screen.width;			
-						yS = xS / ar;
+						// Whole pixels, as the screen keeps them, so the next frame sees no resize.
+						yS = (int)(xS / ar);
 						Screen.SetResolution((int)xS, (int)yS, false);
 
 			}else if(yS != UnityEngine.Screen.height){
@@ -44,7 +45,7 @@ public class WindowModeLimits : MonoBehaviour {
 					if(yS < 768 - offsety)
 						yS = 768 - offsety;
 						
-						xS = yS * ar;
+						xS = (int)(yS * ar);
 					Screen.SetResolution((int)xS, (int)yS, false);
 
 			}

@@ -407,15 +407,17 @@ public class MenuTests : World
 		PlayerPrefsX.SetBool("fullscreen", false);
 		Add<WindowModeLimits>("Window");
 		Engine.Step();
-		Screen.width = 1280;
-		Engine.Step();
-		Assert.Equal(720, Screen.height);
-		Screen.height = 900;
-		Engine.Step();
-		Assert.Equal(1600, Screen.width);
-		Screen.height = 500;
-		Engine.Step();
-		Assert.Equal((1109, 624), (Screen.width, Screen.height));
+		// Drags to 1366 wide, 900 high, 500 high (floor 624) and 800 wide (floor 1024): each settles and stays.
+		foreach (var (wide, drag, size) in new[] { (true, 1366, (1366, 768)), (false, 900, (1600, 900)), (false, 500, (1109, 624)), (true, 800, (1024, 576)) })
+		{
+			if (wide) Screen.width = drag; else Screen.height = drag;
+			for (int frame = 0; frame < 5; frame++)
+			{
+				Engine.Step();
+				Assert.Equal(size, (Screen.width, Screen.height));
+				Assert.InRange(Screen.width * 1080f / 1920 - Screen.height, -1f, 1f);
+			}
+		}
 
 		PlayerPrefsX.SetBool("fullscreen", true);
 		Engine.Step();
