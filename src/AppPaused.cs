@@ -13,7 +13,7 @@ public class AppPaused : MonoBehaviour {
 	void OnApplicationPause(bool pauseStatus)
 	{
 
-	
+		if (!pauseStatus) return;
 		// Freezing timeScale halts every Time.deltaTime-driven timer and Invoke delay until
 		// UnPause restores it.
 		Time.timeScale = 0;

@@ -135,7 +135,7 @@ public class Game66Logic : MonoBehaviour {
 
 
         // This triggers when the sixth item is collected.
-        if (finishedItems > 6)
+        if (finishedItems > 5)
         {
             refData();
 

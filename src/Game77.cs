@@ -79,8 +79,8 @@ public class Game77 : MonoBehaviour {
 
     public static void ShuffleArray<T>(T[] arr) {
         for (int i = arr.Length - 1; i > 0; i--) {
-            // Random.Range with int arguments excludes the max, so r is in 0..i-1.
-            int r = Random.Range(0, i);
+            // Random.Range with int arguments excludes the max, so r is in 0..i.
+            int r = Random.Range(0, i + 1);
             T tmp = arr[i];
             arr[i] = arr[r];
             arr[r] = tmp;

@@ -21,6 +21,11 @@ public class LoadCustomLevel2 : MonoBehaviour
 		LevelsMap.LevelSelected += LoadCustomLevelEvent;
 	}
 
+	private void OnDestroy()
+	{
+		LevelsMap.LevelSelected -= LoadCustomLevelEvent;
+	}
+
 	public void LoadCustomLevelEvent(object sender, LevelReachedEventArgs args)
 	{
 		// The chosen level goes to prefs under "OpenLevel" and to InitScript.openLevel.

@@ -77,11 +77,10 @@ public class MemoryGame : MonoBehaviour
 	// Function to shaffle array
 	public static void ShuffleArray<T>(T[] arr)
 	{
-		// Range(0, i) with int bounds excludes i, so an element never stays in place (Sattolo's
-		// variant, not a uniform shuffle).
+		// Range(0, i + 1) with int bounds excludes i + 1, so r is in 0..i and every order can come.
 		for (int i = arr.Length - 1; i > 0; i--)
 		{
-			int r = Random.Range(0, i);
+			int r = Random.Range(0, i + 1);
 			T tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

@@ -3,7 +3,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Confirms the rename/add panel: appends a new player from the input field, persists the name and
-/// a zeroed score array, then hides the panel.
+/// a zeroed score array, then hides the panel. After a double click on a player's button
+/// (choosePlayer) myNo holds that player's slot, and the name renames that player instead.
 /// </summary>
 public class RenamePanelOKBtn : MonoBehaviour {
 
@@ -27,6 +28,13 @@ public class RenamePanelOKBtn : MonoBehaviour {
 		if (InputFieldObj.GetComponent<InputField>().text.Length>0){doIt();}
 	}
 	void doIt(){
+		if (myNo>0){
+			Vars.playerName[myNo]=InputFieldObj.GetComponent<InputField>().text;
+			PlayerPrefs.SetString("PlayerName_"+myNo.ToString(),Vars.playerName[myNo]);
+			myNo=-1;
+			transform.parent.gameObject.SetActive(false);
+			return;
+		}
 		Vars.playerName.Add(InputFieldObj.GetComponent<InputField>().text);
 
 		Vars.noPlayers ++;

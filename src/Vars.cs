@@ -123,7 +123,9 @@ public class Vars : MonoBehaviour{
 					int s = PlayerPrefs.GetInt("PlayerNumber_"+i);
 					if(jm != null && jm.Length > 0){
 					 	playerName.Add(jm);
-						playerNumber.Add(s);
+						// Slot 0 is the name placeholder and has no number, so index i-1 holds slot i's number, as
+						// firstInputBtnOk and RenamePanelOKBtn build the list and panelPLayerOKBtn saves it.
+						if(i > 0) playerNumber.Add(s);
 					}
 				}
 

@@ -34,6 +34,8 @@ public class choosePlayer : MonoBehaviour {
 		myNumber=gameObject.name.Substring(gameObject.name.Length-1);
 		Vars.selectedPlayer=int.Parse(myNumber);
 		transform.Find("TextPlayerName_0"+myNumber).gameObject.GetComponent<Text>().text=Vars.playerName[int.Parse(myNumber)];
+		click++;
+		checkDoubleclick();
 	}
 	void setNo(){
 		inputFieldRename.GetComponent<InputField>().text=string.Empty;
@@ -49,6 +51,9 @@ public class choosePlayer : MonoBehaviour {
 			click=0;tajmer=0;
 			playerRenamePanel.SetActive(true);
 			setNo();
+		}else if (click>1){
+			// Too slow for a double click: this click starts a new one.
+			click=1;tajmer=0;
 		}
 	}
 }

@@ -56,6 +56,8 @@ public class d4 : MonoBehaviour {
 			showText1();
 			break;
 		case 3:
+			// The click shows the man now, so the one showText1 queued must not undo what follows.
+			CancelInvoke("showMan");
 			showMan();
 			// Runs after showMan, so Text4b, which showMan just turned on, is hidden again and
 			// Text4c is the line left showing.

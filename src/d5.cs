@@ -15,7 +15,8 @@ public class d5 : MonoBehaviour {
 	public GameObject canvasMask;
 	
 	/// <summary>
-	/// Each click jumps tajmer to the start of the next timed beat in Update, skipping the wait.
+	/// Each click jumps tajmer to the start of the next timed beat in Update, skipping the wait; a
+	/// timeline already past that beat is not set back.
 	/// </summary>
 	int phase;
 	
@@ -25,15 +26,15 @@ public class d5 : MonoBehaviour {
 		switch(phase){
 		
 		case 0:
-			tajmer=4f;
+			tajmer=Mathf.Max(tajmer,4f);
 			phase=1;
 			break;
 		case 1:
-			tajmer=9f;
+			tajmer=Mathf.Max(tajmer,9f);
 			phase=2;
 			break;
 		case 2:
-			tajmer=13f;
+			tajmer=Mathf.Max(tajmer,13f);
 			phase=3;
 			break;
 		case 3:

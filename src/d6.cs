@@ -27,16 +27,16 @@ public class d6 : MonoBehaviour {
 			
 		case 0:
 			// Clicks skip ahead: 4 seconds to the man, 14 seconds to the third text, 19 seconds to
-			// the exit beat.
-			tajmer=4f;
+			// the exit beat; a timeline already past that beat is not set back.
+			tajmer=Mathf.Max(tajmer,4f);
 			phase=1;
 			break;
 		case 1:
-			tajmer=14f;
+			tajmer=Mathf.Max(tajmer,14f);
 			phase=2;
 			break;
 		case 2:
-			tajmer=19f;
+			tajmer=Mathf.Max(tajmer,19f);
 			phase=3;
 			break;
 		case 3:

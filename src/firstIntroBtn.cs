@@ -17,7 +17,7 @@ public class firstIntroBtn : MonoBehaviour {
 	}
 
 	public void clickMe(){
-	
+		CancelInvoke("clickMe");
 
 		// The first click only reveals the second video and stops the parent animation; the second
 		// click starts play.

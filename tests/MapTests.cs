@@ -165,12 +165,21 @@ public class MapTests : World
 		Vars.finishedLevel = 1;
 		end.firstIntroNew();
 		Assert.True(intro.activeSelf);
-		button.clickMe();
+		Engine.Run(11.9f);
+		Assert.False(button.firstVideo_2.activeSelf);
+		Engine.Run(0.2f);
 		Assert.True(button.firstVideo_2.activeSelf);
 		Assert.False(intro.GetComponent<Animator>().enabled);
-		Engine.Run(11.9f);
+
+		// A click before the twelve seconds are up replaces the timed one.
+		button.firstVideo_2.SetActive(false);
+		end.firstIntroNew();
+		button.clickMe();
+		Assert.True(button.firstVideo_2.activeSelf);
+		Engine.Run(12.1f);
 		Assert.Equal("", Application.loadedLevelName);
-		Engine.Run(0.2f);
+		button.clickMe();
+		Engine.Step();
 		Assert.Equal("game", Application.loadedLevelName);
 	}
 

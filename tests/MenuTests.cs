@@ -175,6 +175,36 @@ public class MenuTests : World
 	}
 
 	[Fact]
+	public void DoubleClickOnAPlayerRenamesThatPlayerAndASlowOneDoesNot()
+	{
+		var ok = Players("Mila", "Ivo");
+		var panel = ok.transform.parent.gameObject;
+		var logic = PlayersPanel();
+		var button = logic.playersBtn[1].GetComponent<choosePlayer>();
+		button.playerRenamePanel = panel;
+		button.inputFieldRename = ok.InputFieldObj;
+		Engine.Step();
+
+		for (int i = 0; i < 3; i++)
+		{
+			button.clickMe();
+			Engine.Run(0.5f);
+		}
+		Assert.False(panel.activeSelf);
+		button.clickMe();
+		Engine.Run(0.1f);
+		button.clickMe();
+		Assert.True(panel.activeSelf);
+		Assert.Equal("", ok.InputFieldObj.GetComponent<InputField>().text);
+		ok.InputFieldObj.GetComponent<InputField>().text = "Mia";
+		ok.clickMe();
+		Assert.False(panel.activeSelf);
+		Assert.Equal(new[] { "Player 0", "Mia", "Ivo" }, Vars.playerName);
+		Assert.Equal("Mia", PlayerPrefs.GetString("PlayerName_1"));
+		Assert.Equal(2, PlayerPrefs.GetInt("noPlayers"));
+	}
+
+	[Fact]
 	public void DeleteShiftsTheLaterPlayersDownAndKeepsTheLastOne()
 	{
 		Players("Mila", "Ivo", "Ana");
@@ -228,6 +258,7 @@ public class MenuTests : World
 		Engine.Step();
 		Engine.Step();
 		Assert.Equal(new[] { "Player 0", "Mila", "Ivo" }, Vars.playerName);
+		Assert.Equal(new[] { 1, 2 }, Vars.playerNumber);
 		Assert.Equal(1, Vars.currentPlayer);
 		Assert.Equal(2, Vars.noPlayers);
 		Assert.Equal(450, Vars.playerScores_1[3]);

@@ -248,13 +248,13 @@ public class MiniGameTests : World
 		var game = Scripted<Game66Logic>("Base");
 		var ok = game.btnOk.AddComponent<FinishedBtn66Ok>();
 		ok.canvasMask = Mask().gameObject;
-		var items = Enumerable.Range(0, 7).Select(i => Add<itemCLick66>("item" + i)).ToList();
+		var items = Enumerable.Range(0, 6).Select(i => Add<itemCLick66>("item" + i)).ToList();
 		Engine.Step();
-		foreach (var item in items.Take(6)) item.clickMe();
+		foreach (var item in items.Take(5)) item.clickMe();
 		Assert.False(game.panelWin.activeSelf);
-		items[6].clickMe();
+		items[5].clickMe();
 		Assert.True(game.panelWin.activeSelf);
-		AssertWinSavedForFirstPlayer(66, 700);
+		AssertWinSavedForFirstPlayer(66, 600);
 
 		ok.clickMe();
 		Engine.Run(0.7f);

@@ -120,6 +120,9 @@ public class OtherTests : World
 		var paused = Scripted<AppPaused>("AppPaused");
 		paused.btn.SetActive(false);
 		Engine.Step();
+		paused.gameObject.SendMessage("OnApplicationPause", false);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(paused.btn.activeSelf);
 		paused.gameObject.SendMessage("OnApplicationPause", true);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(paused.btn.activeSelf && paused.img.activeSelf);

@@ -84,8 +84,8 @@ public abstract class World
 		return mask;
 	}
 
-	/// <summary>Names the players through the first-run input and the add-player panel.</summary>
-	protected static void Players(params string[] names)
+	/// <summary>Names the players through the first-run input and the add-player panel, and gives its OK.</summary>
+	protected static RenamePanelOKBtn Players(params string[] names)
 	{
 		var input = Add<InputField>("InputName");
 		var first = Add<firstInputBtnOk>("ButtonFirstOk", Obj("PanelFirstInput"));
@@ -96,6 +96,7 @@ public abstract class World
 		add.InputFieldObj = input.gameObject;
 		foreach (var name in names.Skip(1)) { input.text = name; add.clickMe(); }
 		add.transform.parent.gameObject.SetActive(false);
+		return add;
 	}
 
 	/// <summary>Two players, the first one playing the given level.</summary>
