@@ -33,7 +33,7 @@ public class FinishedBtn22Ok : MonoBehaviour {
 			PlayerPrefs.Save();
 			Application.LoadLevel("game");
 
-			GameObject temp = Instantiate(Resources.Load("Sounds/g22_winMiniGame") as GameObject) as GameObject;
+			Instantiate(Resources.Load("Sounds/g22_winMiniGame"));
 			print ("Vars.finishedLevel: "+Vars.finishedLevel);
 			
 		}else{
@@ -56,7 +56,7 @@ public class FinishedBtn22Ok : MonoBehaviour {
 				PlayerPrefs.Save();
 				Application.LoadLevel("main");
 				}else{
-					GameObject temp = Instantiate(Resources.Load("Sounds/g22_lostLife") as GameObject) as GameObject;
+					Instantiate(Resources.Load("Sounds/g22_lostLife"));
 					// Lives remain, so the same scene reloads for another try.
 					Application.LoadLevel(Application.loadedLevel);
 				}

@@ -40,7 +40,7 @@ public class FinishedBtn55Ok : MonoBehaviour {
 
             // This is created after LoadLevel is requested, since the scene switch takes effect
             // later in the frame.
-            GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_winMiniGame") as GameObject);
+            Instantiate(Resources.Load("Sounds/g22_winMiniGame"));
 
 			print ("Vars.finishedLevel: "+Vars.finishedLevel);
 
@@ -66,7 +66,7 @@ public class FinishedBtn55Ok : MonoBehaviour {
                 Application.LoadLevel("main");
 			}else
 			{
-                GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_lostLife") as GameObject);
+                Instantiate(Resources.Load("Sounds/g22_lostLife"));
 
                 // With lives remaining, the same mini-game scene reloads.
                 Application.LoadLevel(Application.loadedLevel);

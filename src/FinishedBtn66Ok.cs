@@ -41,7 +41,7 @@ public class FinishedBtn66Ok : MonoBehaviour {
             Application.LoadLevel("game");
 
             // This is created after the scene change is requested.
-            GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_winMiniGame") as GameObject);
+            Instantiate(Resources.Load("Sounds/g22_winMiniGame"));
 
 			print ("Vars.finishedLevel: "+Vars.finishedLevel);
 
@@ -67,7 +67,7 @@ public class FinishedBtn66Ok : MonoBehaviour {
                 Application.LoadLevel("main");
 			}else
 			{
-                GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_lostLife") as GameObject);
+                Instantiate(Resources.Load("Sounds/g22_lostLife"));
 
                 // With lives remaining, the same scene reloads.
                 Application.LoadLevel(Application.loadedLevel);

@@ -95,10 +95,10 @@ public class Game22Logic : MonoBehaviour
         {
             score += scoreGrow;
             LevelManager.Score = score;
-            var clone = Instantiate(Resources.Load("GraphicFx/game22fx"),particlePosition[finishedItems].position,Quaternion.identity) as GameObject;
+            Instantiate(Resources.Load("GraphicFx/game22fx"),particlePosition[finishedItems].position,Quaternion.identity);
             // Scene objects must be named item0 to item5 to be removed.
             Destroy(GameObject.Find("item" + finishedItems.ToString()));
-            GameObject temp = Instantiate(Resources.Load("Sounds/g22_done") as GameObject) as GameObject;
+            Instantiate(Resources.Load("Sounds/g22_done"));
 
             finishedItems++;
 
@@ -122,7 +122,7 @@ public class Game22Logic : MonoBehaviour
             moveBack.Play(0, -1, 0);
 
             moves--;
-            GameObject temp = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject) as GameObject;
+            Instantiate(Resources.Load("Sounds/g22_fail"));
 
             // Running out of moves ends this try and costs one life.
             if (moves == 0)
@@ -156,7 +156,7 @@ public class Game22Logic : MonoBehaviour
     /// </summary>
     void refData()
     {
-        GameObject temp = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject) as GameObject;
+        Instantiate(Resources.Load("Sounds/fx_levelComplete"));
         // получаем из двумерного массива тот что нам нужен
         switch (Vars.currentPlayer)
         {

@@ -97,7 +97,7 @@ public class Game33Logic : MonoBehaviour {
 
         moves--;
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject);
+        Instantiate(Resources.Load("Sounds/g22_fail"));
 
         if (moves == 0)
         {
@@ -133,9 +133,9 @@ public class Game33Logic : MonoBehaviour {
         score += scoreGrow;
         LevelManager.Score = score;
 
-        GameObject temkkk = Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity) as GameObject;
+        Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity);
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_done") as GameObject);
+        Instantiate(Resources.Load("Sounds/g22_done"));
 
         finishedItems++;
 
@@ -163,7 +163,7 @@ public class Game33Logic : MonoBehaviour {
     {
         print("ref data");
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
+        Instantiate(Resources.Load("Sounds/fx_levelComplete"));
 
         switch (Vars.currentPlayer)
         {

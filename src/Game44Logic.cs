@@ -81,7 +81,7 @@ public class Game44Logic : MonoBehaviour {
 
         moves--;
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject);
+        Instantiate(Resources.Load("Sounds/g22_fail"));
 
         if (moves == 0)
         {
@@ -115,10 +115,10 @@ public class Game44Logic : MonoBehaviour {
         score += scoreGrow;
         LevelManager.Score = score;
 
-        GameObject temkkk = Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity) as GameObject;
-        GameObject temkkk1 = Instantiate(Resources.Load("GraphicFx/game22fx"), no1, Quaternion.identity) as GameObject;
+        Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity);
+        Instantiate(Resources.Load("GraphicFx/game22fx"), no1, Quaternion.identity);
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_done") as GameObject);
+        Instantiate(Resources.Load("Sounds/g22_done"));
 
         finishedItems++;
 
@@ -146,7 +146,7 @@ public class Game44Logic : MonoBehaviour {
     {
         print("ref data");
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
+        Instantiate(Resources.Load("Sounds/fx_levelComplete"));
 
         switch (Vars.currentPlayer)
         {

@@ -81,7 +81,7 @@ public class Game55Logic : MonoBehaviour {
 
         moves--;
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject);
+        Instantiate(Resources.Load("Sounds/g22_fail"));
 
         if (moves == 0)
         {
@@ -120,13 +120,13 @@ public class Game55Logic : MonoBehaviour {
             score += scoreGrow;
             LevelManager.Score = score;
 
-            GameObject temkkk = Instantiate(Resources.Load("GraphicFx/game22fx"), particlePosition[finishedItems].position, Quaternion.identity) as GameObject;
+            Instantiate(Resources.Load("GraphicFx/game22fx"), particlePosition[finishedItems].position, Quaternion.identity);
 
             // The expected item is found by the name "item" plus its index and destroyed here, not
             // by the caller.
             Destroy(GameObject.Find("item" + finishedItems.ToString()));
 
-            GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_done") as GameObject);
+            Instantiate(Resources.Load("Sounds/g22_done"));
 
             finishedItems++;
 
@@ -152,7 +152,7 @@ public class Game55Logic : MonoBehaviour {
 
             moves--;
 
-            GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject);
+            Instantiate(Resources.Load("Sounds/g22_fail"));
 
             if (moves == 0)
             {
@@ -186,7 +186,7 @@ public class Game55Logic : MonoBehaviour {
     {
         print("ref data");
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
+        Instantiate(Resources.Load("Sounds/fx_levelComplete"));
 
         switch (Vars.currentPlayer)
         {

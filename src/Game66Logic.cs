@@ -93,7 +93,7 @@ public class Game66Logic : MonoBehaviour {
 
         moves--;
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_fail") as GameObject);
+        Instantiate(Resources.Load("Sounds/g22_fail"));
 
         if (moves == 0)
         {
@@ -127,9 +127,9 @@ public class Game66Logic : MonoBehaviour {
         score += scoreGrow;
         LevelManager.Score = score;
 
-        GameObject temkkk = Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity) as GameObject;
+        Instantiate(Resources.Load("GraphicFx/game22fx"), no, Quaternion.identity);
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/g22_done") as GameObject);
+        Instantiate(Resources.Load("Sounds/g22_done"));
 
         finishedItems++;
 
@@ -157,7 +157,7 @@ public class Game66Logic : MonoBehaviour {
     {
         print("ref data");
 
-        GameObject soundFile = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
+        Instantiate(Resources.Load("Sounds/fx_levelComplete"));
 
         switch (Vars.currentPlayer)
         {

@@ -180,7 +180,7 @@ public class Game77 : MonoBehaviour {
 
     private void refData() {
         print("ref data");
-        GameObject particle = (GameObject)Instantiate(Resources.Load("Sounds/fx_levelComplete")) as GameObject;
+        Instantiate(Resources.Load("Sounds/fx_levelComplete"));
         switch (Vars.currentPlayer)
         {
             case 1:

@@ -213,7 +213,7 @@ public class MemoryGame : MonoBehaviour
     /// </summary>
     private void refData(){
 
-        GameObject prefabFX = Instantiate(Resources.Load("Sounds/fx_levelComplete") as GameObject);
+        Instantiate(Resources.Load("Sounds/fx_levelComplete"));
 
         switch (Vars.currentPlayer) {
             case 1:

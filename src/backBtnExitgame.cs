@@ -14,7 +14,7 @@ public class backBtnExitgame : MonoBehaviour
 
 	public void backBtn()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Pauses the game until a dialog button sets timeScale back to 1.
 		Time.timeScale = 0f;
 		panelExit.SetActive(true);

@@ -19,7 +19,7 @@ public class backBtnIngame : MonoBehaviour
 		// Ignored unless the game field is shown, so the dialog opens only during play.
 		if (gameField.activeSelf)
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+			Instantiate(Resources.Load("Sounds/fx_button"));
 			Time.timeScale = 0f;
 			panelExit.SetActive(true);
 		}

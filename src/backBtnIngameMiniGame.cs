@@ -18,7 +18,7 @@ public class backBtnIngameMiniGame : MonoBehaviour
 		// has to be added here.
 		if (Application.loadedLevelName == "game11" || Application.loadedLevelName == "game22" || Application.loadedLevelName == "game33" || Application.loadedLevelName == "game44" || Application.loadedLevelName == "game55" || Application.loadedLevelName == "game66" || Application.loadedLevelName == "game77")
 		{
-			UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+			Instantiate(Resources.Load("Sounds/fx_button"));
 			Time.timeScale = 0f;
 			panelExit.SetActive(true);
 		}

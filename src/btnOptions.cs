@@ -14,7 +14,7 @@ public class btnOptions : MonoBehaviour
 
 	public void showPanel()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		panelOptions.SetActive(true);
 		// Pauses until panelOptionsBackBtn sets timeScale back to 1.
 		Time.timeScale = 0f;

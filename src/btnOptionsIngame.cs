@@ -21,7 +21,7 @@ public class btnOptionsIngame : MonoBehaviour
 		{
 			// Camera.main must be tagged MainCamera and carry a FlareLayer, else this throws.
 			Camera.main.GetComponent<FlareLayer>().enabled = false;
-			UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+			Instantiate(Resources.Load("Sounds/fx_button"));
 			panelOptions.SetActive(true);
 			Time.timeScale = 0f;
 		}

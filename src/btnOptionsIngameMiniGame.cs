@@ -14,7 +14,7 @@ public class btnOptionsIngameMiniGame : MonoBehaviour
 
 	public void showPanel()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Needs a FlareLayer on the camera tagged MainCamera, else this throws.
 		Camera.main.GetComponent<FlareLayer>().enabled = false;
 		panelOptions.SetActive(true);

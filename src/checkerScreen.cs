@@ -24,7 +24,7 @@ public class checkerScreen : MonoBehaviour
 
 	public void checkerChanged()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		bool isOn = GetComponent<Toggle>().isOn;
 		if (isOn)
 		{

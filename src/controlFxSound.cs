@@ -21,7 +21,7 @@ public class controlFxSound : MonoBehaviour
 
 	public void sound()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Stored in Vars for the running game and in prefs for the next start.
 		Vars.fxsound = GetComponent<Toggle>().isOn;
 		PlayerPrefsX.SetBool("fxsound", Vars.fxsound);

@@ -21,7 +21,7 @@ public class controlMusic : MonoBehaviour
 
 	public void music()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Stored in Vars for the running game and in prefs for the next start.
 		Vars.musicOn = GetComponent<Toggle>().isOn;
 		PlayerPrefsX.SetBool("music", Vars.musicOn);

@@ -19,10 +19,10 @@ public class deletePlayer : MonoBehaviour {
 		// Index 0 holds the placeholder name, so more than two entries means at least two real
 		// players; the last one cannot be deleted.
 		if (Vars.playerName.Count>2){
-			GameObject prefabFX = Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+			Instantiate(Resources.Load("Sounds/fx_button"));
 			PanelDeletePlayerYesNo.SetActive(true);
 		}
 		else 
-		{GameObject prefabFX = Instantiate(Resources.Load("Sounds/fx_fail") as GameObject);}
+		{Instantiate(Resources.Load("Sounds/fx_fail"));}
 	}
 }

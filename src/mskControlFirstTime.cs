@@ -48,7 +48,7 @@ public class mskControlFirstTime : MonoBehaviour {
 			   Application.loadedLevelName == "game44" || Application.loadedLevelName == "game55" ||
 			   Application.loadedLevelName == "game66" || Application.loadedLevelName == "game77" ||
 			   Application.loadedLevelName == "end_demo") {
-                GameObject particle = (GameObject)Instantiate(Resources.Load("Sounds/fx_tutorial_out")) as GameObject;
+                Instantiate(Resources.Load("Sounds/fx_tutorial_out"));
 				ImageTop.GetComponent<Animator> ().Play (0, -1, .5f);
 				ImageBot.GetComponent<Animator> ().Play (0, -1, .5f);
 				ImageTop.GetComponent<Animator> ().speed = 1f;
@@ -59,7 +59,7 @@ public class mskControlFirstTime : MonoBehaviour {
 		// One-shot request that replays the clip from the start at 0.66 speed.
 		if (doMask) {
             
-            GameObject particle = (GameObject)Instantiate(Resources.Load("Sounds/fx_tutorial_in")) as GameObject;
+            Instantiate(Resources.Load("Sounds/fx_tutorial_in"));
 			ImageTop.GetComponent<Animator> ().Play (0, -1, 0f);
 			ImageBot.GetComponent<Animator> ().Play (0, -1, 0f);
 			ImageTop.GetComponent<Animator> ().speed = .66f;
@@ -102,7 +102,7 @@ public class mskControlFirstTime : MonoBehaviour {
     /// Releases a stopOnMid freeze and lets the halves play on at full speed.
     /// </summary>
     public void contTutorial() {
-        GameObject particle = (GameObject)Instantiate(Resources.Load("Sounds/fx_tutorial_out")) as GameObject;
+        Instantiate(Resources.Load("Sounds/fx_tutorial_out"));
         stopOnMid = false;
         ImageTop.GetComponent<Animator>().speed = 1f;
         ImageBot.GetComponent<Animator>().speed = 1f;

@@ -15,6 +15,6 @@ public class otherBtn_over : MonoBehaviour {
 
 	public void overMe () {
 		// Each hover spawns a fresh copy of the sound prefab from Resources.
-		GameObject myFX = Instantiate(Resources.Load ("Sounds/fx_settings_over") as GameObject) as GameObject;
+		Instantiate(Resources.Load("Sounds/fx_settings_over"));
 	}
 }

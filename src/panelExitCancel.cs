@@ -12,7 +12,7 @@ public class panelExitCancel : MonoBehaviour
 
 	public void cancelMe()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Undoes the pause set when the exit dialog opened.
 		Time.timeScale = 1f;
 		base.transform.parent.gameObject.SetActive(false);

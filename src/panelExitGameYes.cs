@@ -12,7 +12,7 @@ public class panelExitGameYes : MonoBehaviour
 
 	public void clickMe()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Application.Quit is ignored in the editor, so check this in a build.
 		Application.Quit();
 	}

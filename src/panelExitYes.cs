@@ -12,7 +12,7 @@ public class panelExitYes : MonoBehaviour
 
 	public void clickMe()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// timeScale is global and survives scene loads, so reset it before loading.
 		Time.timeScale = 1f;
 		Application.LoadLevel("main");

@@ -25,7 +25,7 @@ public class panelExtraLifebTN : MonoBehaviour {
         Vector3 pos = new Vector3(particleCamera.transform.position.x - 8.3f, particleCamera.transform.position.y + 2.2f,
             particleCamera.transform.position.z+2f);
         Vars.currLives++;
-        GameObject g = Instantiate(Resources.Load("GraphicFx/extraLifefx"), pos, Quaternion.identity) as GameObject;
-        GameObject particle7 = (GameObject)Instantiate(Resources.Load("Sounds/g22_winMiniGame")) as GameObject;
+        Instantiate(Resources.Load("GraphicFx/extraLifefx"), pos, Quaternion.identity);
+        Instantiate(Resources.Load("Sounds/g22_winMiniGame"));
     }
 }

@@ -12,7 +12,7 @@ public class panelHelpExitBtn : MonoBehaviour
 
 	public void clickMe()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// timeScale is global; set it back to 1 before hiding the panel.
 		Time.timeScale = 1f;
 		base.transform.parent.gameObject.SetActive(false);

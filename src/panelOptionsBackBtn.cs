@@ -12,7 +12,7 @@ public class panelOptionsBackBtn : MonoBehaviour
 
 	public void backBtn()
 	{
-		UnityEngine.Object.Instantiate(Resources.Load("Sounds/fx_settings") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_settings"));
 		base.transform.parent.gameObject.SetActive(false);
 		// Resumes time paused by the options buttons.
 		Time.timeScale = 1f;

@@ -18,7 +18,7 @@ public class panelPLayerOKBtn : MonoBehaviour {
 	}
 
 	public void btnOk(){
-		GameObject prefabFX = Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		playerPanel.SetActive(false);
 
 		Vars.currentPlayer = Vars.selectedPlayer;

@@ -16,6 +16,6 @@ public class playBtn_over : MonoBehaviour {
 
 	public void overMe () {
 		// Every call creates another instance, so rapid repeated hovers overlap sounds.
-		GameObject myFX = Instantiate(Resources.Load ("Sounds/fx_play_over") as GameObject) as GameObject;
+		Instantiate(Resources.Load("Sounds/fx_play_over"));
 	}
 }

@@ -17,7 +17,7 @@ public class renamePlayer : MonoBehaviour {
 	/// Plays the button sound and switches the selected slot to an input field.
 	/// </summary>
 	public void clickMe(){
-		GameObject prefabFX = Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		panelPlayers.GetComponent<panelPlayerLogic>().renameselected();
 	}
 }

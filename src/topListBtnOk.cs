@@ -16,7 +16,7 @@ public class topListBtnOk : MonoBehaviour {
 	/// Closes the top list two levels up and resumes time, which the list had paused.
 	/// </summary>
 	public void clickMe(){
-		GameObject prefabFX = Instantiate(Resources.Load("Sounds/fx_settings") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_settings"));
 		transform.parent.parent.gameObject.SetActive(false);
 		Time.timeScale=1;
 	}

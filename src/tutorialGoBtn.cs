@@ -21,7 +21,7 @@ public class tutorialGoBtn : MonoBehaviour {
 
 	public void goBtn(){
 		MusicBase.Instance.GetComponent<AudioSource>().Play();
-		GameObject audio = Instantiate(Resources.Load("Sounds/fx_button") as GameObject);
+		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Stays disabled until onInteract runs again for the next pop-up.
 		GetComponent<Button>().interactable = false;
 		CanvasMask.GetComponent<mskControlFirstTime>().contTutorial();
