@@ -63,10 +63,6 @@ public class LevelNumber : MonoBehaviour
 		}
 		// Level files sit under Resources/Levels and are named by number, e.g. "Levels/1".
 		TextAsset textAsset = Resources.Load("Levels/" + savedLvl) as TextAsset;
-		if (textAsset == null)
-		{
-			textAsset = (Resources.Load("Levels/" + savedLvl) as TextAsset);
-		}
 		ProcessGameDataFromString(textAsset.text);
 	}
 
@@ -77,7 +73,7 @@ public class LevelNumber : MonoBehaviour
 		if (timerR < 0f && levelsMap.activeSelf)
 		{
 			// SendMessage reaches every component on this object that has a SetLevelNumber method.
-			base.gameObject.SendMessage("SetLevelNumber", Vars.finishedLevel);
+			gameObject.SendMessage("SetLevelNumber", Vars.finishedLevel);
 			timerR = 0.5f;
 			// Level data is reloaded only while the level canvas is hidden.
 			if (!LevelCanvas.activeSelf)
@@ -92,88 +88,69 @@ public class LevelNumber : MonoBehaviour
 	/// </summary>
 	private void ProcessGameDataFromString(string mapText)
 	{
-		string[] array = mapText.Split(new string[1]
-		{
-			"\n"
-		}, StringSplitOptions.RemoveEmptyEntries);
-		string[] array2 = array;
-		foreach (string text in array2)
+		string[] lines = mapText.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+		foreach (string text in lines)
 		{
 			if (text.StartsWith("MODE"))
 			{
-				string s = text.Replace("MODE", string.Empty).Trim();
-				target = (Target)int.Parse(s);
+				string mode = text.Replace("MODE", string.Empty).Trim();
+				target = (Target)int.Parse(mode);
 			}
 			else if (text.StartsWith("SIZE "))
 			{
 				// Format "SIZE cols/rows", e.g. "SIZE 8/9" gives 8 columns and 9 rows.
-				string text2 = text.Replace("SIZE", string.Empty).Trim();
-				string[] array3 = text2.Split(new string[1]
-				{
-					"/"
-				}, StringSplitOptions.RemoveEmptyEntries);
-				maxCols = int.Parse(array3[0]);
-				maxRows = int.Parse(array3[1]);
+				string size = text.Replace("SIZE", string.Empty).Trim();
+				string[] sizes = size.Split(new[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
+				maxCols = int.Parse(sizes[0]);
+				maxRows = int.Parse(sizes[1]);
 			}
 			else if (text.StartsWith("LIMIT"))
 			{
-				string text3 = text.Replace("LIMIT", string.Empty).Trim();
-				string[] array4 = text3.Split(new string[1]
-				{
-					"/"
-				}, StringSplitOptions.RemoveEmptyEntries);
+				string limit = text.Replace("LIMIT", string.Empty).Trim();
+				string[] limits = limit.Split(new[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
 				// Format "LIMIT type/amount". The type number is cast to LIMIT as it stands.
-				limitType = (LIMIT)int.Parse(array4[0]);
-				Limit = int.Parse(array4[1]);
+				limitType = (LIMIT)int.Parse(limits[0]);
+				Limit = int.Parse(limits[1]);
 			}
 			else if (text.StartsWith("COLOR LIMIT "))
 			{
-				string s2 = text.Replace("COLOR LIMIT", string.Empty).Trim();
-				colorLimit = int.Parse(s2);
+				string colors = text.Replace("COLOR LIMIT", string.Empty).Trim();
+				colorLimit = int.Parse(colors);
 			}
 			else if (text.StartsWith("STARS"))
 			{
-				string text4 = text.Replace("STARS", string.Empty).Trim();
-				string[] array5 = text4.Split(new string[1]
-				{
-					"/"
-				}, StringSplitOptions.RemoveEmptyEntries);
+				string starScores = text.Replace("STARS", string.Empty).Trim();
+				string[] thresholds = starScores.Split(new[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
 				// Three score thresholds in order, e.g. "STARS 100/200/300".
-				star1 = int.Parse(array5[0]);
-				star2 = int.Parse(array5[1]);
-				star3 = int.Parse(array5[2]);
+				star1 = int.Parse(thresholds[0]);
+				star2 = int.Parse(thresholds[1]);
+				star3 = int.Parse(thresholds[2]);
 			}
 			else if (text.StartsWith("COLLECT COUNT "))
 			{
-				string text5 = text.Replace("COLLECT COUNT", string.Empty).Trim();
-				string[] array6 = text5.Split(new string[1]
-				{
-					"/"
-				}, StringSplitOptions.RemoveEmptyEntries);
-				for (int j = 0; j < array6.Length; j++)
+				string collectCount = text.Replace("COLLECT COUNT", string.Empty).Trim();
+				string[] counts = collectCount.Split(new[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
+				for (int j = 0; j < counts.Length; j++)
 				{
 					// Only 100 slots; a longer list throws IndexOutOfRangeException.
-					ingrCountTarget[j] = int.Parse(array6[j]);
+					ingrCountTarget[j] = int.Parse(counts[j]);
 				}
 			}
 			else if (text.StartsWith("COLLECT ITEMS "))
 			{
-				string text6 = text.Replace("COLLECT ITEMS", string.Empty).Trim();
-				string[] array7 = text6.Split(new string[1]
-				{
-					"/"
-				}, StringSplitOptions.RemoveEmptyEntries);
-				for (int k = 0; k < array7.Length; k++)
+				string collectItemsText = text.Replace("COLLECT ITEMS", string.Empty).Trim();
+				string[] items = collectItemsText.Split(new[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
+				for (int k = 0; k < items.Length; k++)
 				{
 					// Ids are read according to MODE, so MODE must come before this line. Any
 					// other mode ignores the list.
 					if (target == Target.INGREDIENT)
 					{
-						ingrTarget[k] = (Ingredients)int.Parse(array7[k]);
+						ingrTarget[k] = (Ingredients)int.Parse(items[k]);
 					}
 					else if (target == Target.COLLECT)
 					{
-						collectItems[k] = (CollectItems)int.Parse(array7[k]);
+						collectItems[k] = (CollectItems)int.Parse(items[k]);
 					}
 				}
 			}

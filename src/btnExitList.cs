@@ -13,6 +13,6 @@ public class btnExitList : MonoBehaviour
 	public void clickMe()
 	{
 		// Hides the parent panel, not this button. timeScale is left as it is.
-		base.transform.parent.gameObject.SetActive(false);
+		transform.parent.gameObject.SetActive(false);
 	}
 }

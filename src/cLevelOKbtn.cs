@@ -16,7 +16,7 @@ public class cLevelOKbtn : MonoBehaviour
 	public void clickMe()
 	{
 		// Accepts 1 to 77 only. Non-numeric text throws FormatException from int.Parse.
-		if (!(cLvlIF.text == string.Empty) && !(cLvlIF.text == null) && int.Parse(cLvlIF.text) < 78 && int.Parse(cLvlIF.text) > 0)
+		if (cLvlIF.text != string.Empty && cLvlIF.text != null && int.Parse(cLvlIF.text) < 78 && int.Parse(cLvlIF.text) > 0)
 		{
 			// Gives every earlier level a score of at least 1 so the overview lists it, e.g. input
 			// 5 fills slots 1 to 4.
@@ -27,7 +27,7 @@ public class cLevelOKbtn : MonoBehaviour
 					Vars.tempScoreArr[i] = 1;
 				}
 			}
-			base.transform.parent.gameObject.SetActive(false);
+			transform.parent.gameObject.SetActive(false);
 			Vars.finishedLevel = int.Parse(cLvlIF.text);
 			PlayerPrefs.SetInt("MyLevel" + PlayerPrefs.GetInt("cPlayer").ToString(), Vars.finishedLevel);
 			print("IF: " + cLvlIF.text);

@@ -25,17 +25,16 @@ public class checkerScreen : MonoBehaviour
 	public void checkerChanged()
 	{
 		Instantiate(Resources.Load("Sounds/fx_button"));
-		bool isOn = GetComponent<Toggle>().isOn;
-		if (isOn)
+		if (GetComponent<Toggle>().isOn)
 		{
 			Screen.fullScreen = true;
-			PlayerPrefsX.SetBool("fullscreen", value: true);
+			PlayerPrefsX.SetBool("fullscreen", true);
 			print("Save Fullscreen");
 		}
 		else
 		{
 			Screen.fullScreen = false;
-			PlayerPrefsX.SetBool("fullscreen", value: false);
+			PlayerPrefsX.SetBool("fullscreen", false);
 			print("Save Fullscreen");
 		}
 		// Reads prefs again next frame so the toggle matches the saved value.

@@ -29,14 +29,14 @@ public class levelOverview : MonoBehaviour
 		}
 		for (int i = 0; i < objInHiScoreList.Length; i++)
 		{
-			objInHiScoreList[i].SetActive(value: true);
+			objInHiScoreList[i].SetActive(true);
 		}
 		// Old rows need the ObjList tag to be removed. Destroy takes effect at the end of the
 		// frame.
 		objLista = GameObject.FindGameObjectsWithTag("ObjList");
 		for (int j = 0; j < objLista.Length; j++)
 		{
-			Object.Destroy(objLista[j]);
+			Destroy(objLista[j]);
 		}
 		refreshList = false;
 		Vars.reachedLevel = 0;
@@ -51,13 +51,13 @@ public class levelOverview : MonoBehaviour
 		}
 		for (int l = 0; l < Vars.reachedLevel; l++)
 		{
-			GameObject gameObject = Object.Instantiate(ob);
+			GameObject row = Instantiate(ob);
 			// The row name is a 0-based index that stars and scores parse and add 1 to, e.g. row
 			// "0" is level 1.
-			gameObject.name = l.ToString();
-			gameObject.transform.parent = panelListObj.transform;
-			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-			gameObject.transform.Find("Text_lvlNo").gameObject.GetComponent<Text>().text = (l + 1).ToString() + ". " + Vars.read_lok("lvlTxt");
+			row.name = l.ToString();
+			row.transform.parent = panelListObj.transform;
+			row.transform.localScale = new Vector3(1f, 1f, 1f);
+			row.transform.Find("Text_lvlNo").gameObject.GetComponent<Text>().text = (l + 1).ToString() + ". " + Vars.read_lok("lvlTxt");
 			panelListObj.transform.localPosition = new Vector3(0f, -2100f, 0f);
 		}
 		panelListObj.transform.localPosition = new Vector3(0f, -2100f, 0f);

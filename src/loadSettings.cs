@@ -8,11 +8,11 @@ public class loadSettings : MonoBehaviour
 		if (!PlayerPrefs.HasKey("fullscreen"))
 		{
 			Screen.fullScreen = true;
-			PlayerPrefsX.SetBool("fullscreen", value: true);
+			PlayerPrefsX.SetBool("fullscreen", true);
 			Vars.fxsound = true;
-			PlayerPrefsX.SetBool("fxsound", value: true);
+			PlayerPrefsX.SetBool("fxsound", true);
 			Vars.musicOn = true;
-			PlayerPrefsX.SetBool("music", value: true);
+			PlayerPrefsX.SetBool("music", true);
 		}
 		else
 		{

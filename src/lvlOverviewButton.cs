@@ -21,7 +21,7 @@ public class lvlOverviewButton : MonoBehaviour
 	private void Update()
 	{
 		// The parent row's name is a 0-based index, so row "4" starts level 5.
-		choosedLevel = int.Parse(base.transform.parent.gameObject.name) + 1;
+		choosedLevel = int.Parse(transform.parent.gameObject.name) + 1;
 	}
 
 	public void clickMe()

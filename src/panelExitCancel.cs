@@ -15,6 +15,6 @@ public class panelExitCancel : MonoBehaviour
 		Instantiate(Resources.Load("Sounds/fx_button"));
 		// Undoes the pause set when the exit dialog opened.
 		Time.timeScale = 1f;
-		base.transform.parent.gameObject.SetActive(false);
+		transform.parent.gameObject.SetActive(false);
 	}
 }

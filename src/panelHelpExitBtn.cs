@@ -15,6 +15,6 @@ public class panelHelpExitBtn : MonoBehaviour
 		Instantiate(Resources.Load("Sounds/fx_button"));
 		// timeScale is global; set it back to 1 before hiding the panel.
 		Time.timeScale = 1f;
-		base.transform.parent.gameObject.SetActive(false);
+		transform.parent.gameObject.SetActive(false);
 	}
 }

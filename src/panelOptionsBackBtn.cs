@@ -13,7 +13,7 @@ public class panelOptionsBackBtn : MonoBehaviour
 	public void backBtn()
 	{
 		Instantiate(Resources.Load("Sounds/fx_settings"));
-		base.transform.parent.gameObject.SetActive(false);
+		transform.parent.gameObject.SetActive(false);
 		// Resumes time paused by the options buttons.
 		Time.timeScale = 1f;
 	}

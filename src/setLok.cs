@@ -10,6 +10,6 @@ public class setLok : MonoBehaviour
 	private void Update()
 	{
 		// The object's name is the localization key. It is read again every frame.
-		GetComponent<Text>().text = Vars.read_lok(base.name);
+		GetComponent<Text>().text = Vars.read_lok(name);
 	}
 }

@@ -10,7 +10,7 @@ public class star3 : MonoBehaviour
 	private void Start()
 	{
 		// Row index plus 1 is the level slot, e.g. row "0" checks slot 1.
-		broj = int.Parse(base.transform.parent.name) + 1;
+		broj = int.Parse(transform.parent.name) + 1;
 	}
 
 	private void Update()

@@ -9,7 +9,7 @@ public class topListPrikaz : MonoBehaviour
 	{
 		// The last character of the name is the rank, so only ranks 0 to 9 fit, e.g. "player3"
 		// shows the fourth entry.
-		broj = int.Parse(base.name.Substring(base.name.Length - 1));
+		broj = int.Parse(name.Substring(name.Length - 1));
 	}
 
 	private void Update()
@@ -17,34 +17,31 @@ public class topListPrikaz : MonoBehaviour
 		// An inactive object stops getting Update, so once hidden it stays hidden.
 		if (btnTopList.lista.Count < broj + 1)
 		{
-			base.gameObject.SetActive(value: false);
+			gameObject.SetActive(false);
 			return;
 		}
-		if (btnTopList.lista[broj].power != 0)
+		if (btnTopList.lista[broj].power == 0)
 		{
-		}
-		else
-		{
-			base.gameObject.SetActive(value: false);
+			gameObject.SetActive(false);
 		}
 		// Contains is case-sensitive, so "tscorePlayer" names do not match the lowercase "player"
 		// check below.
-		if (base.name.Contains("tscorePlayer"))
+		if (name.Contains("tscorePlayer"))
 		{
 			if (btnTopList.lista[broj].power == 0)
 			{
-				base.gameObject.SetActive(value: false);
+				gameObject.SetActive(false);
 			}
 			else
 			{
 				GetComponent<Text>().text = btnTopList.lista[broj].power.ToString();
 			}
 		}
-		if (base.name.Contains("player"))
+		if (name.Contains("player"))
 		{
 			if (btnTopList.lista[broj].name == string.Empty || btnTopList.lista[broj].name == null)
 			{
-				base.gameObject.SetActive(value: false);
+				gameObject.SetActive(false);
 			}
 			else
 			{

@@ -12,7 +12,7 @@ public class topScore : MonoBehaviour
 	private void Update()
 	{
 		// Row index plus 1 gives the score slot, e.g. row "2" shows slot 3.
-		broj = int.Parse(base.transform.parent.name) + 1;
+		broj = int.Parse(transform.parent.name) + 1;
 		GetComponent<Text>().text = Vars.tempScoreArr[broj].ToString();
 	}
 }
