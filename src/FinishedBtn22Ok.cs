@@ -43,13 +43,13 @@ public class FinishedBtn22Ok : MonoBehaviour {
 				print ("fin LVL pre: "+Vars.finishedLevel);
 				// Rewinds to the start of an 11-level block: 25 becomes 22, anything below 11
 				// becomes 1.
-				int restoreLVL = Mathf.FloorToInt(Vars.finishedLevel/11);
-				if (restoreLVL == 0) {
+				int chapter = Vars.finishedLevel/11;
+				if (chapter == 0) {
 					Vars.finishedLevel = 1;
 
 				}
-				if (restoreLVL > 0) {
-					Vars.finishedLevel = restoreLVL*11;
+				if (chapter > 0) {
+					Vars.finishedLevel = chapter*11;
 				}
 				print ("fin LVL posle: "+Vars.finishedLevel);
 				PlayerPrefs.SetInt("MyLevel"+PlayerPrefs.GetInt("cPlayer").ToString (),Vars.finishedLevel);	

@@ -53,11 +53,10 @@ public class FinishedBtn55Ok : MonoBehaviour {
 				Vars.currLives = Vars.livesPerChapter;
 
 				print ("fin LVL pre: "+Vars.finishedLevel);
-				// The integer division already floors. For example, 27/11 = 2, so the level
-				// becomes 22; anything below 11 becomes 1.
-				int tempLvl = (int)Mathf.Floor(Vars.finishedLevel/11);
-				if (tempLvl == 0) {Vars.finishedLevel = 1;}
-				if (tempLvl > 0) {Vars.finishedLevel = tempLvl*11;}
+				// For example, 27/11 = 2, so the level becomes 22; anything below 11 becomes 1.
+				int chapter = Vars.finishedLevel/11;
+				if (chapter == 0) {Vars.finishedLevel = 1;}
+				if (chapter > 0) {Vars.finishedLevel = chapter*11;}
 				print ("fin LVL posle: "+Vars.finishedLevel);
 
 

@@ -56,9 +56,9 @@ public class FinishedBtn66Ok : MonoBehaviour {
 				print ("fin LVL pre: "+Vars.finishedLevel);
 				// For example, finishedLevel 60 gives 60/11 = 5, so the level becomes 55; below 11
 				// it becomes 1.
-				int tempLvl = (int)Mathf.Floor(Vars.finishedLevel/11);
-				if (tempLvl == 0) {Vars.finishedLevel = 1;}
-				if (tempLvl > 0) {Vars.finishedLevel = tempLvl*11;}
+				int chapter = Vars.finishedLevel/11;
+				if (chapter == 0) {Vars.finishedLevel = 1;}
+				if (chapter > 0) {Vars.finishedLevel = chapter*11;}
 				print ("fin LVL posle: "+Vars.finishedLevel);
 
 

@@ -39,15 +39,15 @@ public class FinishedBtnOk : MonoBehaviour {
 				if (Vars.currLives<=0){
 					Vars.currLives=Vars.livesPerChapter;
                     print("fin LVL pre: "+Vars.finishedLevel);
-                    // Chapters are 11 levels; integer division floors already, e.g. 25/11 = 2
-                    // gives level 22, while under 11 resets to 1.
-                    int temp = (int)Mathf.Floor(Vars.finishedLevel / 11);
-                    if (temp == 0)
+                    // Chapters are 11 levels, e.g. 25/11 = 2 gives level 22, while under 11 resets
+                    // to 1.
+                    int chapter = Vars.finishedLevel / 11;
+                    if (chapter == 0)
                     {
                         Vars.finishedLevel = 1;
                     }
-                    if (temp > 0){
-                        Vars.finishedLevel=temp*11;
+                    if (chapter > 0){
+                        Vars.finishedLevel=chapter*11;
                     }
                     print("fin LVL posle: " + Vars.finishedLevel);
 					PlayerPrefs.SetInt("MyLevel"+PlayerPrefs.GetInt("cPlayer").ToString(),Vars.finishedLevel);

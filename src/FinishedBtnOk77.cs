@@ -49,9 +49,9 @@ public class FinishedBtnOk77 : MonoBehaviour {
                 print("fin LVL pre: " + Vars.finishedLevel);
                 // For example, finishedLevel 35 gives 35/11 = 3, so the level becomes 33; below 11
                 // it becomes 1.
-                int tempLvl = (int)Mathf.Floor(Vars.finishedLevel / 11);
-                if (tempLvl == 0) { Vars.finishedLevel = 1; }
-                if (tempLvl > 0) { Vars.finishedLevel = tempLvl * 11; }
+                int chapter = Vars.finishedLevel / 11;
+                if (chapter == 0) { Vars.finishedLevel = 1; }
+                if (chapter > 0) { Vars.finishedLevel = chapter * 11; }
                 print("fin LVL posle: " + Vars.finishedLevel);
 
 

@@ -18,14 +18,14 @@ public class levelFailedOK : MonoBehaviour {
             finishText.GetComponent<levelFailedText>().gmOver = true;
             Vars.currLives = Vars.livesPerChapter;
             print("fin LVL pre: " + Vars.finishedLevel);
-            // Integer division already floors. Example: level 25 gives x = 2, so the player
-            // restarts at 22. Levels 0 to 10 give 1.
-            int x = (int)Mathf.Floor(Vars.finishedLevel / 11);
-            if (x == 0) {
+            // Example: level 25 gives chapter 2, so the player restarts at 22. Levels 0 to 10
+            // give 1.
+            int chapter = Vars.finishedLevel / 11;
+            if (chapter == 0) {
                 Vars.finishedLevel = 1;
             }
-            if (x > 0) {
-                Vars.finishedLevel = x * 11;
+            if (chapter > 0) {
+                Vars.finishedLevel = chapter * 11;
             }
             print("fin LVL posle: " + Vars.finishedLevel);
             PlayerPrefs.SetInt("MyLevel"+PlayerPrefs.GetInt("cPlayer").ToString(),Vars.finishedLevel);
