@@ -209,10 +209,6 @@ public class Game22Logic : MonoBehaviour
         // делаем  запись в префы
 
         PlayerPrefsX.SetIntArray("playerScores_" + Vars.currentPlayer.ToString(), Vars.tempScoreArr);
-
-        for (int i = 0; i < 5; i++)
-        {
-        }
     }
 
 }

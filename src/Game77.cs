@@ -115,8 +115,7 @@ public class Game77 : MonoBehaviour {
                     // Matching compares sprite references. This works because stones with the same
                     // tempArray value are both given imagesNormal of that value.
                     if (stones[i].GetComponent<StoneStates77>().myState == (int)StoneStates77.enumStates.clicked && stones[i] != stones[id] && stones[i].image.sprite == stones[id].image.sprite) {
-                        StoneStates77 stoneState;
-                        stoneState = stones[i].GetComponent<StoneStates77>();
+                        StoneStates77 stoneState = stones[i].GetComponent<StoneStates77>();
                         stones[id].GetComponent<StoneStates77>().myState =  stoneState.myState = (int)StoneStates77.enumStates.onHold;
 
                         GameObject g = Instantiate (particleBurst, stones[i].transform.position, stones[i].transform.rotation) as GameObject;
@@ -224,7 +223,5 @@ public class Game77 : MonoBehaviour {
         Vars.tempScoreArr = tempArr;
         // Stored under a key built from Vars.currentPlayer, e.g. "playerScores_2".
         PlayerPrefsX.SetIntArray("playerScores_"+Vars.currentPlayer.ToString(),Vars.tempScoreArr);
-        for (int i = 0; i < 5; i++) {
-        }
     }
 }

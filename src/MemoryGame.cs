@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class MemoryGame : MonoBehaviour 
 {
-    public UnityEngine.GameObject particleBurst;
+    public GameObject particleBurst;
     public GameObject panelFinished, txtFinish, btnOk, panelWin;
     public Text livesText;
 	/// <summary>
@@ -92,7 +92,7 @@ public class MemoryGame : MonoBehaviour
 	{
 		for (int i = 0; i < stones.Count; i++)
 		{
-            SpriteState s; s = new SpriteState();
+            SpriteState s = new SpriteState();
             // The pressed and disabled sprites show the face image; the hidden image is set
             // elsewhere.
             s.pressedSprite = imagesOver[tempArray[i]];
@@ -107,8 +107,8 @@ public class MemoryGame : MonoBehaviour
         audioS.clip = audioClick;
         audioS.Play();
         stones[id].transform.localScale = scaleOver;
-        // myState: 0 hidden, 1 open, 2 matched; only hidden stones react.
-        if (stones[id].GetComponent<StoneStates>().myState == 0)
+        // Only hidden stones react; a matched pair is held face-up as onHold.
+        if (stones[id].GetComponent<StoneStates>().myState == (int)StoneStates.enumStates.hidden)
         {
 
             if (openedStones < 2)
@@ -117,20 +117,20 @@ public class MemoryGame : MonoBehaviour
                 openedStones++;
 
                 // Marks it open before the search, so the loop can skip the stone itself.
-                stones[id].GetComponent<StoneStates>().myState = 1;//odmah setuj da je otvoren da ga ne bi isti click otkrio sledeci pamet:))
+                stones[id].GetComponent<StoneStates>().myState = (int)StoneStates.enumStates.clicked;//odmah setuj da je otvoren da ga ne bi isti click otkrio sledeci pamet:))
                 bool samePair = false;
                 // Try to find same image that already opened
                 for (int i = 0; i < stones.Count; i++)
                 {
-                    if (stones[i].GetComponent<StoneStates>().myState == 1 && stones[i] != stones[id])
+                    if (stones[i].GetComponent<StoneStates>().myState == (int)StoneStates.enumStates.clicked && stones[i] != stones[id])
                     {
                         // Pairs match by the same sprite instance.
                         if (stones[i].image.sprite == stones[id].image.sprite)
                         {
 
                             StoneStates stoneS = stones[i].GetComponent<StoneStates>();
-                            stones[id].GetComponent<StoneStates>().myState = 2;
-                            stoneS.myState = 2;
+                            stones[id].GetComponent<StoneStates>().myState = (int)StoneStates.enumStates.onHold;
+                            stoneS.myState = (int)StoneStates.enumStates.onHold;
                             
                             GameObject particle = (GameObject)Instantiate(particleBurst, stones[i].transform.position, stones[i].transform.rotation);
                             particle.transform.parent = gameObject.transform;
@@ -193,15 +193,15 @@ public class MemoryGame : MonoBehaviour
                 // the first of a new pair.
                 for (int i = 0; i < stones.Count; i++)
                 {
-                    if (stones[i].GetComponent<StoneStates>().myState == 1)
+                    if (stones[i].GetComponent<StoneStates>().myState == (int)StoneStates.enumStates.clicked)
                     {
-                        stones[i].image.sprite = imageHidden; stones[i].GetComponent<StoneStates>().myState = 0; stones[i].transform.localScale = scaleNormal;
+                        stones[i].image.sprite = imageHidden; stones[i].GetComponent<StoneStates>().myState = (int)StoneStates.enumStates.hidden; stones[i].transform.localScale = scaleNormal;
 					}
 				}
 				
             stones[id].image.sprite = imagesNormal[tempArray[id]];
 				openedStones = 1;
-                stones[id].GetComponent<StoneStates>().myState = 1;
+                stones[id].GetComponent<StoneStates>().myState = (int)StoneStates.enumStates.clicked;
 			}
 		}
 	}
