@@ -17,7 +17,6 @@ public class LoadCustomLevel2 : MonoBehaviour
 
 	private void Start()
 	{
-		new LevelReachedEventArgs(number);
 		LevelsMap.LevelSelected += LoadCustomLevelEvent;
 	}
 
@@ -35,8 +34,7 @@ public class LoadCustomLevel2 : MonoBehaviour
 		InitScript.openLevel = args.Number;
 		// Needs a CanvasGlobal object with a MenuPlay child, else this throws
 		// NullReferenceException.
-		Transform transform = GameObject.Find("CanvasGlobal").transform.Find("MenuPlay");
-		transform.gameObject.SetActive(true);
+		GameObject.Find("CanvasGlobal").transform.Find("MenuPlay").gameObject.SetActive(true);
 	}
 
 	public void SetLevelNumber(int number)

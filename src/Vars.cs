@@ -41,7 +41,7 @@ public class Vars : MonoBehaviour{
 	public static int reachedLevel		= 1;
 	public static int dontFORGETfinishedLevel		= 1;
 
-	public static bool restarLevel		= false;
+	public static bool restartLevel		= false;
 
 	public static int finishedChapter	= 0;
 
@@ -117,15 +117,15 @@ public class Vars : MonoBehaviour{
 				noPlayers = PlayerPrefs.GetInt("noPlayers");
 		//Player Names
 				for(int i=0;i<noPlayers+1;i++){
-					string jm = PlayerPrefs.GetString("PlayerName_"+i);
-					print("ime: " + jm);
+					string savedName = PlayerPrefs.GetString("PlayerName_"+i);
+					print("ime: " + savedName);
 
-					int s = PlayerPrefs.GetInt("PlayerNumber_"+i);
-					if(jm != null && jm.Length > 0){
-					 	playerName.Add(jm);
+					int savedNumber = PlayerPrefs.GetInt("PlayerNumber_"+i);
+					if(savedName != null && savedName.Length > 0){
+					 	playerName.Add(savedName);
 						// Slot 0 is the name placeholder and has no number, so index i-1 holds slot i's number, as
 						// firstInputBtnOk and RenamePanelOKBtn build the list and panelPLayerOKBtn saves it.
-						if(i > 0) playerNumber.Add(s);
+						if(i > 0) playerNumber.Add(savedNumber);
 					}
 				}
 
@@ -268,27 +268,19 @@ public class Vars : MonoBehaviour{
 			TextAsset textAsset_poz = (TextAsset)Resources.Load("levelStarsScore",typeof(TextAsset));
 			xmlDoc.LoadXml(textAsset_poz.text);
 
-		int ab =0;
 		XmlNodeList mainList = xmlDoc.GetElementsByTagName("Main");
-		string recA = string.Empty;
 
 		XmlNode pozInfo = mainList.Item(0);
 		// Line c of the text goes to column c. For example, "3,5,7" on line 4 sets [0,4]=3,
 		// [1,4]=5, [2,4]=7. More than 100 lines throws IndexOutOfRangeException.
 		foreach (XmlNode node in pozInfo){
-			// 0-name 1-id-level 2-score-stars
-			List<string> sublist = new List<string>();
-			sublist.Add(node.Name);//[0]
-			ab++;
-			recA = node.InnerText;
-			string[] splitArrayPOZ = recA.Split(new char[] { '\n' });
+			string[] splitArrayPOZ = node.InnerText.Split('\n');
 			for (int c = 0; c < splitArrayPOZ.Length; c++) {
 				string[] insideX = splitArrayPOZ[c].Split(new char[] { ',' });
 				cPlayerLvlScores[0,c] = int.Parse(insideX[0]);
 				cPlayerLvlScores[1,c] = int.Parse(insideX[1]);
 				cPlayerLvlScores[2,c] = int.Parse(insideX[2]);
 			}
-			recA = string.Empty;
 		}
 
 		// Waits one frame before resetcPlayerData.

@@ -94,9 +94,7 @@ public class finishScreenRefreshData : MonoBehaviour {
 		}
 		
 		
-		// The new array is discarded at once; tempScoreArr ends up as the same array as tempArr.
-		Vars.tempScoreArr=new int[101];
-		
+		// tempScoreArr ends up as the same array as tempArr.
 		Vars.tempScoreArr=tempArr;
 
 		

@@ -38,21 +38,18 @@ public class localization : MonoBehaviour
 		XmlNodeList mainList = xmlDoc.GetElementsByTagName(Vars.jezik[Vars.language]);
 		for (int j = 0; j < mainList.Count; j++)
 		{
-			string recA = string.Empty;
 			XmlNode xmlNode = mainList.Item(j);
 			foreach (XmlNode childNode in xmlNode.ChildNodes)
 			{
 				List<string> list = new List<string>();
 				list.Add(childNode.Name);
-				recA = childNode.InnerText;
 				// Each entry becomes [tag name, part1, part2...], e.g. text "a;b" gives [name, a,
 				// b].
-				string[] array = recA.Split(';');
-				for (int k = 0; k < array.Length; k++)
+				string[] parts = childNode.InnerText.Split(';');
+				for (int k = 0; k < parts.Length; k++)
 				{
-					list.Add(array[k]);
+					list.Add(parts[k]);
 				}
-				recA = string.Empty;
 				Vars.word.Add(list);
 			}
 		}

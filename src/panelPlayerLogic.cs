@@ -70,8 +70,6 @@ public class panelPlayerLogic : MonoBehaviour {
 	 IEnumerator sorting(){
 		btnTopList.lista.Clear();
 		
-		List<int> CsavedLevel = new List<int>();
-		
 		List<int> tempSumaScore = new List<int>();
 
 		List<List<int>> tempScores = new List<List<int>>();
