@@ -17,7 +17,7 @@ public class btnReplayLevel : MonoBehaviour {
 		Camera.main.gameObject.GetComponent<LevelManager>().afterFinish();
 		Invoke("lateCall",1);
 		// Flag is set after afterFinish has already run in this click.
-		Vars.restarLevel=true;
+		Vars.restartLevel=true;
 	}
 	
 	void lateCall(){

@@ -18,7 +18,7 @@ public class firstInputBtnOk : MonoBehaviour {
 		// submits only by click.
 		if (inputText.text.Length > 2){
 			if (Input.GetKeyUp(KeyCode.Return)||Input.GetKeyUp(KeyCode.KeypadEnter)){
-				funkcija();
+				addFirstPlayer();
 			
 			}
 		}
@@ -28,10 +28,10 @@ public class firstInputBtnOk : MonoBehaviour {
 		if (inputText.text.Length <2){
 			return;
 		}
-		funkcija();
+		addFirstPlayer();
 	}
 
-	void funkcija(){
+	void addFirstPlayer(){
 		Vars.noPlayers = 1;
 		Vars.currentPlayer = 1;
 		// Slot 0 is a placeholder so that player numbers can index playerName directly.

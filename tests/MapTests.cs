@@ -259,7 +259,7 @@ public class MapTests : World
 		finish.gameObject.GetComponentsInChildren<btnReplayLevel>()[0].clickMe();
 		Engine.Step();
 		Assert.Equal(3, loads);
-		Assert.True(Vars.restarLevel);
+		Assert.True(Vars.restartLevel);
 	}
 
 	[Fact]
