@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The level map, scene "game": jobs 14 to 17.</summary>
+/// <summary>The level map, scene "game".</summary>
 public class MapTests : World
 {
 	/// <summary>The menu music under the main camera; it waits for a script to play it.</summary>

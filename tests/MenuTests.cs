@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The main menu: jobs 2 to 13.</summary>
+/// <summary>The main menu.</summary>
 public class MenuTests : World
 {
 	static Vars StartVars()

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The seven mini-games: jobs 19 to 25.</summary>
+/// <summary>The seven mini-games.</summary>
 public class MiniGameTests : World
 {
 	static List<Button> Stones(int count, Type state, Action<int> click)

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Splash screens, pause, help and exit dialogs, the play permission check and particles: jobs 1 and 26 to 28.</summary>
+/// <summary>Splash screens, pause, help and exit dialogs, the play permission check and particles.</summary>
 public class OtherTests : World
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The story dialogs: job 18.</summary>
+/// <summary>The story dialogs.</summary>
 public class StoryTests : World
 {
 	[Fact]
