@@ -56,8 +56,7 @@ public class LoadCustomLevel2 : MonoBehaviour
 	public void FillList()
 	{
 		levelsParent = GameObject.Find("Levels");
-		Button[] componentsInChildren = levelsParent.GetComponentsInChildren<Button>();
-		foreach (Button item in componentsInChildren)
+		foreach (Button item in levelsParent.GetComponentsInChildren<Button>())
 		{
 			AllButtons.Add(item);
 		}
