@@ -94,7 +94,6 @@ public class finishScreenRefreshData : MonoBehaviour {
 		}
 		
 		
-		// tempScoreArr ends up as the same array as tempArr.
 		Vars.tempScoreArr=tempArr;
 
 		
